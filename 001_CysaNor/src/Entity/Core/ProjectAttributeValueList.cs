@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace CysaNor.Entity.Core
+{
+    [Serializable]
+    public class ProjectAttributeValueList : List<ProjectAttributeValue>
+    {
+        public ProjectAttributeValueList() {}
+    }
+}

@@ -1,0 +1,10 @@
+namespace CysaNor.IView {
+    /// <summary>
+    /// Web is zero, so a default ViewType is Web.
+    /// </summary>
+    public enum ViewType {
+        Web,
+        Desktop,
+        CRMDesktop
+    }
+}

@@ -1,0 +1,10 @@
+namespace CysaNor.Office.Excel.Third {
+    public enum ExportStyle {
+        /// <summary>
+        /// RowWise is zero, so default(ExportStyle) is RowWise.
+        /// </summary>
+        RowWise,
+        ColumnWise,
+        SheetWise
+    }
+}
