@@ -1,0 +1,56 @@
+using System;
+using System.Configuration;
+using System.Data.SqlTypes;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace RSACryptoUtil
+{
+    /// <summary>
+    /// RSA (PKCS#1 v1.5) over database strings: the plain text is UTF-8, the cipher text Base64.
+    /// The key is the XML key pair in the setting RSACryptoKeyXml when there is one; otherwise the
+    /// key pair kept in the key container named by RSACryptoKeyContainer ("RSACryptoUtil" if unset),
+    /// created there on first use.
+    /// </summary>
+    public static class RSACrypto
+    {
+        public static SqlString Encrypt(SqlString pPlainText)
+        {
+            if (pPlainText.IsNull)
+            {
+                return SqlString.Null;
+            }
+            using (RSACryptoServiceProvider lRsa = GetProvider())
+            {
+                return new SqlString(Convert.ToBase64String(lRsa.Encrypt(Encoding.UTF8.GetBytes(pPlainText.Value), false)));
+            }
+        }
+
+        public static SqlString Decrypt(SqlString pCypherText)
+        {
+            if (pCypherText.IsNull)
+            {
+                return SqlString.Null;
+            }
+            using (RSACryptoServiceProvider lRsa = GetProvider())
+            {
+                return new SqlString(Encoding.UTF8.GetString(lRsa.Decrypt(Convert.FromBase64String(pCypherText.Value), false)));
+            }
+        }
+
+        private static RSACryptoServiceProvider GetProvider()
+        {
+            string lKeyXml = ConfigurationManager.AppSettings["RSACryptoKeyXml"];
+            if (!string.IsNullOrEmpty(lKeyXml))
+            {
+                RSACryptoServiceProvider lRsa = new RSACryptoServiceProvider(2048);
+                lRsa.PersistKeyInCsp = false;
+                lRsa.FromXmlString(lKeyXml);
+                return lRsa;
+            }
+            CspParameters lParameters = new CspParameters();
+            lParameters.KeyContainerName = ConfigurationManager.AppSettings["RSACryptoKeyContainer"] ?? "RSACryptoUtil";
+            return new RSACryptoServiceProvider(2048, lParameters);
+        }
+    }
+}
