@@ -142,6 +142,14 @@ namespace CysaNor.Biz
             BindList = new BindList();
         }
 
+        /// <summary>
+        /// End of a business method: nothing to release, the next InitializeMethodInvoke replaces
+        /// the call's containers.
+        /// </summary>
+        public void FinitializeMethodInvoke(EnvironmentDTO pEnvironmentDTO)
+        {
+        }
+
         #endregion
 
         public virtual DataTable GetFromSQL(CriteriaDTO pCriteriaDTO)

@@ -6,7 +6,6 @@ using CysaNor.DAL;
 using CysaNor.Util;
 using System.Web;
 using CysaNor.Constants;
-using CysaNor.Facade;
 using CysaNor.CustomException;
 using CysaNor.Singleton;
 using CysaNor.Web;

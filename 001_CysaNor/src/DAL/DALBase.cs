@@ -5,20 +5,17 @@ using System.Data;
 using System.Collections;
 using System.Diagnostics;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using System.Configuration;
 using CysaNor.Entity;
 using CysaNor.Util;
 using CysaNor.DAL.Provider;
 using NHibernate.Util;
-using CysaNor.Exception;
 using CysaNor.Model;
 using CysaNor.DTO;
 using System.Runtime.ConstrainedExecution;
-using CysaNor.ExceptionTreatment;
 using System.Security.Cryptography;
 using System.Xml.Schema;
-using CysaNor.Attributes;
 
 namespace CysaNor.DAL
 {

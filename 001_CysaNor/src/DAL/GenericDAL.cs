@@ -10,5 +10,16 @@ namespace CysaNor.DAL
         public GenericDAL(ISessionFactory pSessionFactory)
             : base(pSessionFactory)
         {  }
+
+        /// <summary>
+        /// The data layer keeps no per-call state, so a call's start and end change nothing.
+        /// </summary>
+        public void InitializeMethodInvoke(EnvironmentDTO pEnvironmentDTO)
+        {
+        }
+
+        public void FinitializeMethodInvoke(EnvironmentDTO pEnvironmentDTO)
+        {
+        }
     }
 }

@@ -11,7 +11,6 @@ using CysaNor.DAL.Provider;
 using NHibernate;
 using MySql.Data.MySqlClient;
 using System.Configuration;
-using CysaNor.Service.Seguranca;
 
 namespace CysaNor.DAL
 {

@@ -4,27 +4,18 @@ using System.Reflection;
 using System.Web.UI;
 using DevExpress.XtraEditors;
 using CysaNor.Entity.Core;
-using CysaNor.Entity.Retail;
-using CysaNor.UI.ViewType.Controls;
-using CysaNor.Data.Framework;
 using System.Data;
 using CysaNor.Util;
 using CysaNor.UI.Desktop;
 using System.Data.SqlClient;
-using CysaNor.Data.OpenUP;
 using DevExpress.XtraGrid.Columns;
 using CysaNor.UI.Desktop.Forms;
 using CysaNor.DTO;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using CysaNor.UI.ViewType.Controls.Retail;
-using CysaNor.EngineLibrary.IVR.Arquitecture;
 using System.ServiceModel;
-using CysaNor.Data.QueueManager;
-using CysaNor.Data.Retail;
 using DevExpress.XtraGrid.Views.Layout;
 using System.Diagnostics;
 using System.Threading;
-using CysaNor.EngineLibrary.IVR.Arquitecture.Handle;
 
 namespace CysaNor.DataBind
 {

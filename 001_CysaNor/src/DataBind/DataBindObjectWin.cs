@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CysaNor.Entity.Core;
-using CysaNor.UI.Win;
 using System.Windows.Forms;
 using CysaNor.Model;
 namespace CysaNor.DataBind

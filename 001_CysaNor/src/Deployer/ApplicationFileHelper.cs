@@ -24,7 +24,7 @@ namespace CysaNor.Deployer
         /// Stops with false at the first missing source; a copy failure marks the result false but
         /// the loop goes on.
         /// </summary>
-        public bool CopyFiles(Application pApplication)
+        public bool CopyFiles(CysaNor.Entity.Core.Application pApplication)
         {
             bool result = true;
 
@@ -86,7 +86,7 @@ namespace CysaNor.Deployer
         /// Copies the whole files folder into the working folder, both resolved with the same
         /// %USERDIR% rule.
         /// </summary>
-        public bool CopyAllFiles(Application pApplication)
+        public bool CopyAllFiles(CysaNor.Entity.Core.Application pApplication)
         {
             string userDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             string nmSourceFolder = pApplication.DeApplicationFilesPath.Replace("%USERDIR%", userDirectory.Substring(0, userDirectory.LastIndexOf(@"\")));

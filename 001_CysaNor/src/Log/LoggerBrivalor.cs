@@ -150,5 +150,43 @@ namespace CysaNor.Log
             // E.g. a message "started" with type Foo is logged as "Foo| started".
             Debug(pType.Name + "| " + pDeLogMessage);
         }
+
+        /// <summary>
+        /// The other levels write the same line as Debug; an exception is appended in full.
+        /// </summary>
+        public void Debug(string pDeLogMessage, Exception pException)
+        {
+            Debug(pDeLogMessage + " - " + pException);
+        }
+
+        public void Info(string pDeLogMessage)
+        {
+            Debug(pDeLogMessage);
+        }
+
+        public void Info(string pDeLogMessage, Exception pException)
+        {
+            Debug(pDeLogMessage, pException);
+        }
+
+        public void Error(string pDeLogMessage)
+        {
+            Debug(pDeLogMessage);
+        }
+
+        public void Error(string pDeLogMessage, Exception pException)
+        {
+            Debug(pDeLogMessage, pException);
+        }
+
+        public void Warn(string pDeLogMessage)
+        {
+            Debug(pDeLogMessage);
+        }
+
+        public void Warn(string pDeLogMessage, Exception pException)
+        {
+            Debug(pDeLogMessage, pException);
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Messaging;
 using System.Security.Principal;
-using CysaNor.Exceptions;
 using CysaNor.Util;
 using System.Net.Sockets;
 using System.Xml.Serialization;

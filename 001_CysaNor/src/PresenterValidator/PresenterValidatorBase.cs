@@ -3,10 +3,7 @@ using CysaNor.Entity.Core;
 using CysaNor.Model;
 using CysaNor.Util;
 using CysaNor.Validate;
-using CysaNor.Mapper;
 using CysaNor.IView;
-using CysaNor.Resources;
-using CysaNor.Resources.IView;
 
 namespace CysaNor.PresenterValidator
 {

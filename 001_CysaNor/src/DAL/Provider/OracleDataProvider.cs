@@ -230,5 +230,97 @@ namespace CysaNor.DAL.Provider
         }
 
         #endregion Generator Methods
+
+        #region SQL Server script builders
+
+        /// <summary>
+        /// The object scripting of IDataProvider exists for SQL Server only; this engine has none.
+        /// </summary>
+        public DataTable GetObjectListByDePatternAndCodeObjectType(string pDePattern, string pCodeObjectType, string pDeContextToExclude, IDbCommand pDbCommand)
+        {
+            throw new NotSupportedException("GetObjectListByDePatternAndCodeObjectType is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public bool GetHasObject(string pNmObject, IDbCommand pDbCommand)
+        {
+            throw new NotSupportedException("GetHasObject is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetDropObjectString(string pNmObject, string pCodeObjectType, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetDropObjectString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetSelectColumnsString(string pNmObject)
+        {
+            throw new NotSupportedException("GetSelectColumnsString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetCreateTableString(string pNmObject, DataTable pDataTable, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetCreateTableString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetSelectPrimaryKeyString(string pNmObject)
+        {
+            throw new NotSupportedException("GetSelectPrimaryKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetSelectForeignKeyString(string pNmObject)
+        {
+            throw new NotSupportedException("GetSelectForeignKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetCreateColumnString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetCreateColumnString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetAlterColumnString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetAlterColumnString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetCreateForeignKeyString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetCreateForeignKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetAlterForeignKeyString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetAlterForeignKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetCreatePrimaryKeyString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetCreatePrimaryKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetAlterPrimaryKeyString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetAlterPrimaryKeyString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetInsertDataString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetInsertDataString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetUpdateDataString(string pNmObject, DataRow pDataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetUpdateDataString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetSelectIndexString(string pNmObject)
+        {
+            throw new NotSupportedException("GetSelectIndexString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        public string GetCreateIndexString(string pNmObject, DataRow dataRow, bool pIsToSaveFile)
+        {
+            throw new NotSupportedException("GetCreateIndexString is written for SQL Server only (MSSQL2005DataProvider).");
+        }
+
+        #endregion
     }
 }

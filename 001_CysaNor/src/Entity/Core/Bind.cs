@@ -676,4 +676,88 @@ namespace CysaNor.Entity.Core
             return "";
         }
     }
+
+    /// <summary>
+    /// Binding of one field: the entity property (NmProperty, "Obj.Prop" when nested), the
+    /// database column, the control that shows it and the rules that check it. Bind lists are
+    /// also read from XML, where VlProperty comes back as XmlNode[].
+    /// </summary>
+    [Serializable()]
+    public class Bind
+    {
+        public Bind()
+        {
+            ValidatorList = new ValidatorList();
+        }
+
+        public Bind(string pNmColumn, object pVlProperty, DbType pDbType) : this()
+        {
+            NmColumn = pNmColumn;
+            VlProperty = pVlProperty;
+            DbType = pDbType;
+        }
+
+        public int IdBind { get; set; }
+        public int IdContext { get; set; }
+        public string KeySD { get; set; }
+        public string NmProperty { get; set; }
+        public string NmColumn { get; set; }
+        public BindType BindType { get; set; }
+        public DbType DbType { get; set; }
+        public string NmControl { get; set; }
+        public string NmControlProperty { get; set; }
+        public string NmControlParent { get; set; }
+        public string DeControlType { get; set; }
+        public string DeCaption { get; set; }
+        public object VlProperty { get; set; }
+        public object VlText { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsReadOnly { get; set; }
+        public bool IsRequired { get; set; }
+        public bool IsPrimaryKey { get; set; }
+        public bool IsAutoIncrement { get; set; }
+        public bool IsForeignKey { get; set; }
+        public bool IsNullable { get; set; }
+        public string NmForeignKeyTable { get; set; }
+        public string NmForeignKeyDataTextField { get; set; }
+        public string NmForeignKeyDataValueField { get; set; }
+        public string NmForeignKeyOrderBy { get; set; }
+        public bool MustSkipDataBindControl { get; set; }
+        public bool MustBlockEditData { get; set; }
+        public bool MustSkipNmControlParent { get; set; }
+        public string IdBindListComplementFromBindList { get; set; }
+        public ValidatorList ValidatorList { get; set; }
+        public int NuOrder { get; set; }
+        public bool MustFilterByIdProject { get; set; }
+        public bool MustFilterByIdObject { get; set; }
+        public bool MustFilterByIdUserLogged { get; set; }
+        public bool MustFilterByIsActive { get; set; }
+        public bool MustWaitMasterChange { get; set; }
+        public bool MustSkipBindInitial { get; set; }
+        public bool AllowUseExtraCheckbox { get; set; }
+        public string DeCaptionExtraCheckbox { get; set; }
+        public int NuControlWidth { get; set; }
+        public int NuControlHeigth { get; set; }
+        public int MaxLength { get; set; }
+        public CysaNor.UI.Common.Util.AvailableCharacters AvailableCharacters { get; set; }
+        public string AvailableCharactersExpression { get; set; }
+        public string Mask { get; set; }
+        public string NmCryptoEngine { get; set; }
+        public bool MustSuppressSpecialKeys { get; set; }
+        public bool MustTabMaxLength { get; set; }
+        public bool PreventChangeEnableOnRecursiveMode { get; set; }
+        public string NmPropertyToSetDefaultValue { get; set; }
+        public object DefaultValueToNmProperty { get; set; }
+        public int NuColumnSize { get; set; }
+        public int ControlLeft { get; set; }
+        public int ControlTop { get; set; }
+
+        /// <summary>
+        /// The lookup's text column as an entity property name ("NM_ROLE" gives "NmRole").
+        /// </summary>
+        public string NmForeignKeyDataTextFieldAsCSharpName
+        {
+            get { return StringUtil.GetCSharpNameFromDBName(NmForeignKeyDataTextField); }
+        }
+    }
 }

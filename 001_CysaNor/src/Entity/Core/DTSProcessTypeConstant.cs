@@ -1,5 +1,4 @@
 using System;
-using CysaNor.Entity.SessionModel;
 
 namespace CysaNor.Entity.Core
 {

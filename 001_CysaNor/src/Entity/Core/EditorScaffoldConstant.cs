@@ -1,5 +1,4 @@
 using System;
-using CysaNor.Entity.Util;
 
 namespace CysaNor.Entity.Core
 {

@@ -4,7 +4,6 @@ using CysaNor.DAL;
 using System;
 using System.Collections.Generic;
 using CysaNor.Util;
-using CysaNor.Entity.SessionModel;
 
 #endregion Imports
 

@@ -120,7 +120,7 @@ namespace CysaNor.Entity.Core
     /// Summary description for Query.
     /// </summary>
     [Serializable]
-    public class Query : EntityBase, CysaNor.Entity.Core.IExportable
+    public class Query : EntityBase, CysaNor.Entity.IExportable
     {
         /// <summary>
         /// Public Default Constructor

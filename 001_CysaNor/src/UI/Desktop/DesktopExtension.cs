@@ -1,6 +1,5 @@
 using System;
 using CysaNor.IView;
-using CysaNor.IModel;
 using DevExpress.XtraGrid.Columns;
 using System.Data;
 using DevExpress.XtraGrid.Views.Grid;

@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CysaNor.Entity.Core;
-using CysaNor.Entity.Brivalor;
-using CysaNor.Core;
 using CysaNor.UI.Common.Interfaces;
 
 namespace CysaNor.UI.Desktop.Controls

@@ -273,7 +273,7 @@ namespace CysaNor.UI.Desktop.Controls
         /// </summary>
         [Category("BRIVALOR"), Localizable(true), Description("Colunas.")]
         [Editor("System.Windows.Forms.Design.ColumnHeaderCollectionEditor, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", typeof(System.Drawing.Design.UITypeEditor))]
-        public ListView.ColumnHeaderCollection Columns
+        public System.Windows.Forms.ListView.ColumnHeaderCollection Columns
         {
             get { return this.lvwUserControl.Columns; }
         }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CysaNor.UI.Desktop.Controls.Designer;
 using CysaNor.UI.Common.Util;
 using CysaNor.UI.Common.Interfaces;
 using DevExpress.Utils;

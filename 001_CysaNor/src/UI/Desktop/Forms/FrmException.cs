@@ -9,8 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 using CysaNor.DTO;
 using CysaNor.Singleton;
-using CysaNor.IDAO;
-using CysaNor.Entity.SearchCondition.Core;
 using CysaNor.Net;
 using CysaNor.Util;
 

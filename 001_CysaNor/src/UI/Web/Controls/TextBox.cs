@@ -6,11 +6,7 @@ using System.ComponentModel;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 using CysaNor.Entity.Core;
-using CysaNor.Core;
-using CysaNor.Entity.Brivalor;
-using CysaNor.UI.Web.Library;
 using System.Web;
-using CysaNor.UI.Web.BasePages;
 
 namespace CysaNor.UI.Web.Controls
 {
