@@ -731,7 +731,7 @@ namespace CysaNor.DAL
         /// <include file='DOC.xml' path='doc/DALBase/method[@name="ConnectionString"]/*' />
         public string ConnectionString
         {
-            get { return sessionFactory.ConnectionProvider.GetConnection().ConnectionString; }
+            get { return ((NHibernate.Engine.ISessionFactoryImplementor)sessionFactory).ConnectionProvider.GetConnection().ConnectionString; }
         }
 
         /// <include file='DOC.xml' path='doc/DALBase/method[@name="ExecuteSQLCommandByProcedure"]/*' />

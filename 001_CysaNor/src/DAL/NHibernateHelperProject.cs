@@ -63,14 +63,14 @@ namespace CysaNor.DAL
         /// <returns></returns>
         private static ISessionFactory CreateSessionFactory(string pDeConnectionStringProject, bool pMustUseAssembliesForMapping)
         {
-            Configuration configuration = null;
-            configuration = new Configuration();
+            NHibernate.Cfg.Configuration configuration = null;
+            configuration = new NHibernate.Cfg.Configuration();
 
             // Fields are positional. The alias in element 0 must match exactly in upper case, and
             // an encrypted field containing ';' would shift every later field.
             string[] connectionStringProjectItems = pDeConnectionStringProject.Split(';');
             string strConnectionString = "";
-            Hashtable properties = new Hashtable();
+            Dictionary<string, string> properties = new Dictionary<string, string>();
             switch (connectionStringProjectItems[0])
             {
                 case "ORACLE":                    
@@ -78,14 +78,14 @@ namespace CysaNor.DAL
                     // Oracle and MySQL descriptors have no length check. Missing fields raise
                     // IndexOutOfRangeException and extra fields are ignored.
                     string strOracleDataSource = connectionStringProjectItems[1];
-                    string strOracleUserName = CryptoUtil.Decrypt(connectionStringProjectItems[2]);
-                    string strOraclePassword = CryptoUtil.Decrypt(connectionStringProjectItems[3]);
+                    string strOracleUserName = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[2]);
+                    string strOraclePassword = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[3]);
                     // The complement setting goes after the trailing ';', so it must hold further
                     // key=value pairs. When the setting is absent, nothing is appended.
                     strConnectionString = "Data Source=" + strOracleDataSource + "; User Id=" + strOracleUserName + "; Password=" + strOraclePassword + ";" + ConfigurationSettings.AppSettings["hibernate.connection.complement"];                    
                     
-                    properties.Add("hibernate.dialect", "NHibernate.Dialect.OracleDialect");
-                    properties.Add("hibernate.connection.driver_class", "NHibernate.Driver.OracleClientDriver");
+                    properties.Add("dialect", "NHibernate.Dialect.OracleDialect");
+                    properties.Add("connection.driver_class", "NHibernate.Driver.OracleClientDriver");
                     
                     break;
 
@@ -115,14 +115,14 @@ namespace CysaNor.DAL
                             throw new Exception("ConnectionString inválida para integrated_security = false. Deve possuir apenas 5 elementos. Atual: " + pDeConnectionStringProject + "connectionStringProjectItems.Length: " + connectionStringProjectItems.Length);
                         }
 
-                        string strMSSQLUserName = CryptoUtil.Decrypt(connectionStringProjectItems[3]);
-                        string strMSSQLPassword = CryptoUtil.Decrypt(connectionStringProjectItems[4]);
+                        string strMSSQLUserName = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[3]);
+                        string strMSSQLPassword = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[4]);
                         strConnectionString = "Server=" + strMSSQLDataSource + "; Initial Catalog=" + strMSSQLCatalog + "; User Id=" + strMSSQLUserName + "; Password=" + strMSSQLPassword + ";" + ConfigurationSettings.AppSettings["hibernate.connection.complement"];
                     }
 
 
-                    properties.Add("hibernate.dialect", "NHibernate.Dialect.MsSql2005Dialect");
-                    properties.Add("hibernate.connection.driver_class", "NHibernate.Driver.SqlClientDriver");
+                    properties.Add("dialect", "NHibernate.Dialect.MsSql2005Dialect");
+                    properties.Add("connection.driver_class", "NHibernate.Driver.SqlClientDriver");
                     
                     break;
 
@@ -131,12 +131,12 @@ namespace CysaNor.DAL
 
                     string strMySQLDataSource = connectionStringProjectItems[1];
                     string strMySQLDBName= connectionStringProjectItems[2];
-                    string strMySQLUserName = CryptoUtil.Decrypt(connectionStringProjectItems[3]);
-                    string strMySQLPassword = CryptoUtil.Decrypt(connectionStringProjectItems[4]);
+                    string strMySQLUserName = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[3]);
+                    string strMySQLPassword = RSACryptoUtil.RSACryptoHelper.Decrypt(connectionStringProjectItems[4]);
                     strConnectionString = "Server=" + strMySQLDataSource + "; Database=" + strMySQLDBName + "; User Id=" + strMySQLUserName + "; Password=" + strMySQLPassword + ";" + ConfigurationSettings.AppSettings["hibernate.connection.complement"];
 
-                    properties.Add("hibernate.dialect", "NHibernate.Dialect.MySQLDialect");
-                    properties.Add("hibernate.connection.driver_class", "NHibernate.Driver.MySqlDataDriver");
+                    properties.Add("dialect", "NHibernate.Dialect.MySQLDialect");
+                    properties.Add("connection.driver_class", "NHibernate.Driver.MySqlDataDriver");
 
                     break;
 
@@ -146,12 +146,12 @@ namespace CysaNor.DAL
 
             }
 
-            // Hashtable.Add throws on a duplicate key, so the cases above must not set these
+            // Dictionary.Add throws on a duplicate key, so the cases above must not set these
             // shared keys.
-            properties.Add("hibernate.connection.connection_string", strConnectionString);
-            properties.Add("hibernate.connection.provider", "NHibernate.Connection.DriverConnectionProvider");
+            properties.Add("connection.connection_string", strConnectionString);
+            properties.Add("connection.provider", "NHibernate.Connection.DriverConnectionProvider");
             // The value is null when the setting is absent.
-            properties.Add("hibernate.show_sql", ConfigurationSettings.AppSettings["hibernate.show_sql"]);
+            properties.Add("show_sql", ConfigurationSettings.AppSettings["hibernate.show_sql"]);
 
             configuration.SetProperties(properties);
 
@@ -187,11 +187,11 @@ namespace CysaNor.DAL
                         // Only values are listed, not keys. The connection string is left out
                         // because it holds the decrypted user and password.
                         StringBuilder listOfHibernateProperties = new StringBuilder();
-                        foreach (DictionaryEntry hibernateProperty in properties)
+                        foreach (KeyValuePair<string, string> hibernateProperty in properties)
                         {
-                            if (hibernateProperty.Value != null && !"hibernate.connection.connection_string".Equals(hibernateProperty.Key))
+                            if (hibernateProperty.Value != null && !"connection.connection_string".Equals(hibernateProperty.Key))
                             {
-                                listOfHibernateProperties.AppendLine(hibernateProperty.Value.ToString());
+                                listOfHibernateProperties.AppendLine(hibernateProperty.Value);
                             }
                         }
 

@@ -23,7 +23,7 @@ namespace CysaNor.DAL
         {
             this.sessionFactory = pSessionFactory;
 
-            switch (this.sessionFactory.ConnectionProvider.Driver.ToString())
+            switch (((NHibernate.Engine.ISessionFactoryImplementor)this.sessionFactory).ConnectionProvider.Driver.ToString())
             {
                 case "NHibernate.Driver.OracleClientDriver":
                     dataprovider = new OracleDataProvider();

@@ -32,7 +32,7 @@ namespace CysaNor.DAL
 
 			// The provider is chosen by the NHibernate driver's type name. Any other driver leaves
 			// dataprovider null, and the insert command then fails on first use.
-			switch (sessionFactory.ConnectionProvider.Driver.ToString())
+			switch (((NHibernate.Engine.ISessionFactoryImplementor)sessionFactory).ConnectionProvider.Driver.ToString())
 			{
 				case "NHibernate.Driver.OracleClientDriver":
                     dataprovider = new OracleDataProvider();
@@ -191,7 +191,7 @@ namespace CysaNor.DAL
 		/// </summary>
 		private string AddParameter(IDbCommand pCommand, string pName, object pValue)
 		{
-			DriverBase driver = (DriverBase)sessionFactory.ConnectionProvider.Driver;
+			DriverBase driver = (DriverBase)((NHibernate.Engine.ISessionFactoryImplementor)sessionFactory).ConnectionProvider.Driver;
 			IDbDataParameter parameter = pCommand.CreateParameter();
 			parameter.ParameterName = driver.FormatNameForParameter(pName);
 			parameter.Value = pValue ?? (object)System.DBNull.Value;

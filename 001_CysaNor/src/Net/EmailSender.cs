@@ -36,7 +36,7 @@ namespace CysaNor.Net
                                 smtpClient.UseDefaultCredentials = Convert.ToBoolean(ConfigurationSettings.AppSettings["email_defaultCredentials"]);
                                 // The configured password is stored encrypted and is decrypted
                                 // here.
-                                smtpClient.Credentials = new NetworkCredential(ConfigurationSettings.AppSettings["email_username"], CryptoUtil.Decrypt(ConfigurationSettings.AppSettings["email_password"]));
+                                smtpClient.Credentials = new NetworkCredential(ConfigurationSettings.AppSettings["email_username"], RSACryptoUtil.RSACryptoHelper.Decrypt(ConfigurationSettings.AppSettings["email_password"]));
                                 from = ConfigurationSettings.AppSettings["email_account"];
                             }
                             break;
@@ -45,7 +45,7 @@ namespace CysaNor.Net
                                 smtpClient.Host = ConfigurationSettings.AppSettings["email_host_customer"];
                                 smtpClient.Port = Convert.ToInt32(ConfigurationSettings.AppSettings["email_port_customer"]);
                                 smtpClient.UseDefaultCredentials = Convert.ToBoolean(ConfigurationSettings.AppSettings["email_defaultCredentials_customer"]);
-                                smtpClient.Credentials = new NetworkCredential(ConfigurationSettings.AppSettings["email_username_customer"], CryptoUtil.Decrypt(ConfigurationSettings.AppSettings["email_password_customer"]));
+                                smtpClient.Credentials = new NetworkCredential(ConfigurationSettings.AppSettings["email_username_customer"], RSACryptoUtil.RSACryptoHelper.Decrypt(ConfigurationSettings.AppSettings["email_password_customer"]));
                                 from = ConfigurationSettings.AppSettings["email_account_customer"];
                             }
                             break;

@@ -346,16 +346,16 @@ namespace CysaNor.Audio.Forms
             deFtpConnectionStringArray = playerDTO.DeFtpConnectionString.Split(';');
             deRecordServerArray = (playerDTO.DeRecordServer != null) ? playerDTO.DeRecordServer.Split(';') : null;
             string usuario = deFtpConnectionStringArray[0];
-            string usuarioUser = CryptoUtil.Decrypt(deFtpConnectionStringArray[1]);
-            string usuarioPassword = CryptoUtil.Decrypt(deFtpConnectionStringArray[2]);
+            string usuarioUser = RSACryptoUtil.RSACryptoHelper.Decrypt(deFtpConnectionStringArray[1]);
+            string usuarioPassword = RSACryptoUtil.RSACryptoHelper.Decrypt(deFtpConnectionStringArray[2]);
 
             string gatewayUser = string.Empty;
             string gatewayPassword = string.Empty;
 
             if (HasGateway())
             {
-                gatewayUser = CryptoUtil.Decrypt(deFtpConnectionStringArray[3]);
-                gatewayPassword = CryptoUtil.Decrypt(deFtpConnectionStringArray[4]);
+                gatewayUser = RSACryptoUtil.RSACryptoHelper.Decrypt(deFtpConnectionStringArray[3]);
+                gatewayPassword = RSACryptoUtil.RSACryptoHelper.Decrypt(deFtpConnectionStringArray[4]);
             }
 
             string pUri = string.Empty;
