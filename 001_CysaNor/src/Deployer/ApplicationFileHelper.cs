@@ -33,7 +33,7 @@ namespace CysaNor.Deployer
             foreach (ApplicationFile applicationFile in pApplication.ApplicationFileList)
             {
                 userDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                applicationFile.NmDestination = applicationFile.NmDestination.Replace("%USERDIR%", userDirectory.Substring(0,userDirectory.LastIndexOf(@"\")));
+                applicationFile.NmDestination = applicationFile.NmDestination.Replace("%USERDIR%", Path.GetDirectoryName(userDirectory));
                 if (applicationFile.IsActive && HasToCopy(applicationFile))
                 {
                     if (! File.Exists(applicationFile.NmSource))
@@ -47,9 +47,8 @@ namespace CysaNor.Deployer
                         // Both handlers are called without a null check, so they must be set
                         // before copying.
                         OnStartFileDeployHandler(applicationFile, "Copiando...");
-                        // The destination must contain a backslash; the part before the last one
-                        // is the folder created when missing.
-                        string destinationDirectory = applicationFile.NmDestination.Substring(0, applicationFile.NmDestination.LastIndexOf('\\'));
+                        // The destination's folder is created when missing.
+                        string destinationDirectory = Path.GetDirectoryName(applicationFile.NmDestination);
                         if (!Directory.Exists(destinationDirectory))
                         {
                             Directory.CreateDirectory(destinationDirectory);
@@ -89,8 +88,8 @@ namespace CysaNor.Deployer
         public bool CopyAllFiles(CysaNor.Entity.Core.Application pApplication)
         {
             string userDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            string nmSourceFolder = pApplication.DeApplicationFilesPath.Replace("%USERDIR%", userDirectory.Substring(0, userDirectory.LastIndexOf(@"\")));
-            string nmDestinationFolder = pApplication.DeWorkingFolder.Replace("%USERDIR%", userDirectory.Substring(0, userDirectory.LastIndexOf(@"\")));
+            string nmSourceFolder = pApplication.DeApplicationFilesPath.Replace("%USERDIR%", Path.GetDirectoryName(userDirectory));
+            string nmDestinationFolder = pApplication.DeWorkingFolder.Replace("%USERDIR%", Path.GetDirectoryName(userDirectory));
 
             return CopyFolder(nmSourceFolder, nmDestinationFolder, pApplication.IdDeployType);
         }

@@ -117,16 +117,15 @@ namespace SelneFen.Presenter
 
                 string lDeskTopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 // %USERDIR% becomes the desktop path's parent folder, e.g. C:\Users\ana\Desktop
-                // gives C:\Users\ana. This runs on a path with no backslash would throw, because
-                // LastIndexOf returns -1.
-                application.DeApplicationPath = application.DeApplicationPath.Replace("%USERDIR%", lDeskTopPath.Substring(0, lDeskTopPath.LastIndexOf("\\")));
+                // gives C:\Users\ana.
+                application.DeApplicationPath = application.DeApplicationPath.Replace("%USERDIR%", Path.GetDirectoryName(lDeskTopPath));
                 if (application.DeWorkingFolder != null)
                 {
-                    application.DeWorkingFolder = application.DeWorkingFolder.Replace("%USERDIR%", lDeskTopPath.Substring(0, lDeskTopPath.LastIndexOf("\\")));
+                    application.DeWorkingFolder = application.DeWorkingFolder.Replace("%USERDIR%", Path.GetDirectoryName(lDeskTopPath));
                 }
                 if (application.DeExtraApplicationPath != null)
                 {
-                    application.DeExtraApplicationPath = application.DeExtraApplicationPath.Replace("%USERDIR%", lDeskTopPath.Substring(0, lDeskTopPath.LastIndexOf("\\")));
+                    application.DeExtraApplicationPath = application.DeExtraApplicationPath.Replace("%USERDIR%", Path.GetDirectoryName(lDeskTopPath));
                 }
 
                 //Verifica se é para bloquear a abertura da mesma aplicação
