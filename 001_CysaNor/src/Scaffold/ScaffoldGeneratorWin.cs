@@ -3,6 +3,7 @@ using CysaNor.Model;
 using CysaNor.UI;
 using CysaNor.Entity.Core;
 using CysaNor.UI.Desktop.Controls;
+using TabControl = System.Windows.Forms.TabControl;
 using System;
 
 namespace CysaNor.Scaffold

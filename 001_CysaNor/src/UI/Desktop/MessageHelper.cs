@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using CysaNor.DTO;
 
 namespace CysaNor.UI.Desktop
 {
@@ -11,10 +12,8 @@ namespace CysaNor.UI.Desktop
         /// </summary>
         public static void ShowMessage(DTO.ShowMessageDTO pShowMessageDTO)
         {
-            Forms.FrmShowMessage frmShowMessage = new Forms.FrmShowMessage();
-
             if (String.IsNullOrEmpty(pShowMessageDTO.DeStringMessage))
-                frmShowMessage.StartForm(pShowMessageDTO);
+                new Forms.FrmShowMessage().StartForm(pShowMessageDTO);
             else
             {
                 Forms.FrmShowMessageSimple frmShowMessageSimple = new Forms.FrmShowMessageSimple();

@@ -296,9 +296,9 @@ namespace CysaNor.UI.Desktop
             {
                 // The fully qualified GroupBox refers to the Windows Forms one. The DevExpress
                 // GroupControl is handled in its own branch below.
-                if (pControl is Label || pControl is TextBox || pControl is MaskedTextBox || pControl is MaskedTextBox
+                if (pControl is System.Windows.Forms.Label || pControl is TextBox || pControl is MaskedTextBox || pControl is MaskedTextBox
                     || pControl is ComboBox || pControl is DateTimePicker || pControl is System.Windows.Forms.GroupBox
-                    || pControl is ListView || pControl is RadioButton || pControl is CheckBox)
+                    || pControl is System.Windows.Forms.ListView || pControl is RadioButton || pControl is CheckBox)
                 {
                     // Caption and window-button labels are excluded. Only fonts strictly between 8
                     // and 12 points are replaced, so a 12 pt heading keeps its size. Bold and

@@ -81,6 +81,6 @@ namespace CysaNor.UI.Desktop.Controls
         }
 
         private System.Windows.Forms.ComboBox cmbUserControl;
-        private Label lblUserControl;
+        private System.Windows.Forms.Label lblUserControl;
     }
 }

@@ -13,7 +13,7 @@ namespace CysaNor.UI.Desktop.Controls
     {
         private bool restrictToDropDownList = false;
         private CharacterCasing characterCasing = CharacterCasing.Normal;
-        private AvailableCharacters availableCharacters = AvailableCharacters.AllCaracters;
+        private AvailableCharacters availableCharacters = AvailableCharacters.Everyone;
 
         //Construtor
         public ComboBox()

@@ -720,9 +720,9 @@ namespace CysaNor.UI.Desktop.Controls
                 {
                     v = new Validator();
                     v.IsActive = true;
-                    // The required check always uses the fixed VLREQUIRED type, not a
-                    // designer-chosen one.
-                    v.ValidatorType = new Entity.Core.ValidatorType((int)IdValidatorType.VLREQUIRED);
+                    // The required check always uses the fixed VALIDATE_REQUIRED_PROPERTY type,
+                    // not a designer-chosen one.
+                    v.ValidatorType = new Entity.Core.ValidatorType((int)IdValidatorType.VALIDATE_REQUIRED_PROPERTY);
                     // Each validator points back to the Bind that holds it in its list, so the
                     // Bind and its validators reference each other.
                     v.Bind = bindForDataBind;

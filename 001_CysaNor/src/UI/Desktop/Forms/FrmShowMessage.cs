@@ -78,7 +78,7 @@ namespace CysaNor.UI.Desktop.Forms
         /// <summary>
         /// Only types 0 to 6 set an image; any other value leaves the picture unchanged.
         /// </summary>
-        private void SetIcon(Int16 pType, PictureBox pPictureBox)
+        internal static void SetIcon(Int16 pType, PictureBox pPictureBox)
         {
             switch (pType)
             {
