@@ -9,13 +9,11 @@ using System.IO;
 using System.Configuration;
 using System.Text;
 using System.Windows.Forms;
-using CysaNor.BLL;
 using CysaNor.UI.Desktop.Forms;
 using CysaNor.Util;
 using CysaNor.DAL;
 using CysaNor.DTO;
 using CysaNor.IView;
-using CysaNor.Entity.Extensions;
 using CysaNor.Entity;
 using System.Runtime.InteropServices;
 namespace SelneFen.Presenter

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CysaNor.IView;
 using CysaNor.DTO;
-using CysaNor.Presenter.Plugin;
 using CysaNor.Util;
 using System.Reflection;
 using SelneFen.Presenter;

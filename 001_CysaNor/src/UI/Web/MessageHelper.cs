@@ -3,6 +3,7 @@ using System.Web;
 using CysaNor.Constants;
 using CysaNor.DTO;
 using CysaNor.Entity;
+using CysaNor.Entity.Core;
 using CysaNor.Util;
 using System.Text;
 using System.Web.UI;
