@@ -273,8 +273,13 @@ namespace CysaNor.Dialer
             SetDialerMessage("LoginByEx_dataTableOutbound: " + DataUtil.GetDataTableAsString(dataTableOutbound));
             SetDialerMessage("LoginByEx_dataTableInbound: " + DataUtil.GetDataTableAsString(dataTableInbound));
             ReturnDTO returnDTO = new FrmLoginMultiCallType().StartForm(dataTableOutbound, dataTableInbound, dialerDTO);
-            // The form's returned object must be an AttendGroupQueueList; a null would fail on the
-            // next line.
+            // The form returns an AttendGroupQueueList only after OK; closed without OK, the queues
+            // logged before stay as they were.
+            if (!returnDTO.Result)
+            {
+                SetDialerMessage("LoginByEx_cancel");
+                return;
+            }
             this.AttendGroupQueueListLogged = (AttendGroupQueueList)returnDTO.Object;
             this.CodeAccountOnThisCall = this.AttendGroupQueueListLogged.GetCodeAccountOnThisCallOutbound();
             SetDialerMessage("LoginByEx_CodeAccountOnThisCall: " + this.CodeAccountOnThisCall);
