@@ -43,7 +43,17 @@ namespace CysaNor.Singleton
             }
         }
         
-        public Project Project { get; set; }
+        /// <summary>
+        /// Like User, kept in the session on the web, under "Project", the key the DAL reads; null
+        /// until one is set.
+        /// </summary>
+        public Project Project
+        {
+            get { return HttpContext.Current != null ? (Project)HttpContext.Current.Session["Project"] : _project; }
+            set { if (HttpContext.Current == null) _project = value; else HttpContext.Current.Session["Project"] = value; }
+        }
+
+        Project _project;
 
         public Application Application { get; set; }        
 

@@ -6,7 +6,7 @@ using System.ComponentModel;
 namespace CysaNor.UI.Web.Controls
 {
         [ToolboxData("<{0}:Button runat=\"server\"> </{0}:Button>")]
-        public class Button : System.Web.UI.WebControls.Button
+        public class Button : System.Web.UI.WebControls.Button, INamingContainer
         {
             /// <summary>
             /// The visible button is this inner child; the Text property reads and writes it.
@@ -42,14 +42,16 @@ namespace CysaNor.UI.Web.Controls
 
                 btnComposite = new System.Web.UI.WebControls.Button();
                 btnComposite.ID = "button";
+                btnComposite.Click += (sender, e) => OnClick(e);
                 Controls.Add(btnComposite);
             }
 
             protected override void Render(HtmlTextWriter writer)
             {
-                // The outer control's attributes go onto the wrapping table, and the inner button
-                // renders in its single cell.
-                AddAttributesToRender(writer);
+                // The wrapping table takes the outer control's id and style; the submit attributes
+                // belong to the inner button, which renders in its single cell.
+                writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
+                ControlStyle.AddAttributesToRender(writer, this);
                 writer.AddAttribute(HtmlTextWriterAttribute.Cellpadding, "1");
                 writer.RenderBeginTag(HtmlTextWriterTag.Table);
                 writer.RenderBeginTag(HtmlTextWriterTag.Tr);

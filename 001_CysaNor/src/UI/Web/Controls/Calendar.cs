@@ -195,7 +195,6 @@ namespace CysaNor.UI.Web.Controls
 			// or clear the editor on the server.
 			chkExtraCheckbox.AutoPostBack = true;
 			chkExtraCheckbox.CheckedChanged += new System.EventHandler(this.chkExtraCheckbox_CheckedChanged);
-			chkExtraCheckbox.PreRender += new System.EventHandler(this.chkExtraCheckbox_PreRender);
 
 			Controls.Add(lblComposite);
 			Controls.Add(cldComposite);
@@ -263,10 +262,10 @@ namespace CysaNor.UI.Web.Controls
 		/// Additionally, the caption is changed depends upon the checkType
 		/// </summary>
 		/// <param name="e"></param>
-		protected virtual void OnPreRender(EventArgs e)
+		protected override void OnPreRender(EventArgs e)
 		{
-			// Runs from the checkbox's PreRender event, so the editor's Enabled state is reapplied
-			// on every request from the checkbox.
+			base.OnPreRender(e);
+			// Runs on every request, so the editor's Enabled state is reapplied from the checkbox.
 			switch (checkType)
 			{
 				case CheckType.None:
@@ -326,11 +325,6 @@ namespace CysaNor.UI.Web.Controls
 		{
 			OnCheckedChanged(e);
 		}
-
-		private void chkExtraCheckbox_PreRender(object sender, EventArgs e)
-		{
-			OnPreRender(e);
-		}		
 		
 		#endregion
 

@@ -222,9 +222,6 @@ namespace CysaNor.UI.Web.Controls
             // the editors on the server.
             this.chkExtraCheckbox.AutoPostBack = true;
             this.chkExtraCheckbox.CheckedChanged += new EventHandler(chkExtraCheckbox_CheckedChanged);
-            // Checkbox behaviour is applied from the checkbox's PreRender and not from this
-            // control's own PreRender.
-            this.chkExtraCheckbox.PreRender += new EventHandler(chkExtraCheckbox_PreRender);
 
             this.Controls.Add(this.lblCompositeDtStart);
             this.Controls.Add(this.lblCompositeDtFinish);
@@ -340,11 +337,11 @@ namespace CysaNor.UI.Web.Controls
 
 
         /// <summary>
-        /// This does not override Control.OnPreRender. It runs only through the checkbox's
-        /// PreRender handler, so it does nothing if the checkbox is not rendered.
+        /// Applies the CheckType on every request, whether or not the checkbox is rendered.
         /// </summary>
-        protected virtual void OnPreRender(EventArgs e)
+        protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             switch (checkType)
             {
                 case CheckType.None:
@@ -437,11 +434,6 @@ namespace CysaNor.UI.Web.Controls
         private void chkExtraCheckbox_CheckedChanged(object sender, EventArgs e)
         {
             OnCheckedChanged(e);
-        }
-
-        private void chkExtraCheckbox_PreRender(object sender, EventArgs e)
-        {
-            OnPreRender(e);
         }
         #endregion
 

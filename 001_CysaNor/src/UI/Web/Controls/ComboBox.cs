@@ -171,9 +171,7 @@ namespace CysaNor.UI.Web.Controls
                     return "-";
                 }
 
-                // Throws NullReferenceException when nothing is selected, because SelectedItem is
-                // then null.
-                return cboComposite.SelectedItem.Text;
+                return cboComposite.SelectedItem == null ? "" : cboComposite.SelectedItem.Text;
             }
         }
 
@@ -413,9 +411,6 @@ namespace CysaNor.UI.Web.Controls
             // once.
             chkExtraCheckbox.AutoPostBack = true;
             chkExtraCheckbox.CheckedChanged += new EventHandler(chkExtraCheckbox_CheckedChanged);
-            // The mode settings run from the checkbox's PreRender, since this OnPreRender does not
-            // override the Control method.
-            chkExtraCheckbox.PreRender += new EventHandler(chkExtraCheckbox_PreRender);
             this.Controls.Add(chkExtraCheckbox);
         }
 
@@ -451,11 +446,12 @@ namespace CysaNor.UI.Web.Controls
         }
 
         /// <summary>
-        /// Runs during the checkbox's PreRender and sets visibility, caption and enabled state for
-        /// the current CheckType.
+        /// Runs at this control's PreRender and sets visibility, caption and enabled state for the
+        /// current CheckType.
         /// </summary>
-        protected virtual void OnPreRender(EventArgs e)
+        protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             switch (checkType)
             {
                 case CheckType.None:
@@ -512,11 +508,6 @@ namespace CysaNor.UI.Web.Controls
         void chkExtraCheckbox_CheckedChanged(object sender, EventArgs e)
         {
             this.OnCheckedChanged(e);
-        }
-
-        void chkExtraCheckbox_PreRender(object sender, EventArgs e)
-        {
-            this.OnPreRender(e);
         }
 
         /// <summary>

@@ -20,10 +20,8 @@ namespace CysaNor.UI.Web.Controls
         [System.ComponentModel.Category("BRIVALOR")]
         public override string ID
         {
-            // Auto-property, so ID is kept in a backing field instead of the Control's own ID
-            // storage.
-            get;
-            set;
+            get { return base.ID; }
+            set { base.ID = value; }
         }
 
         [System.ComponentModel.Bindable(true)]

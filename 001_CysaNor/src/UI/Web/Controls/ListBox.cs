@@ -17,7 +17,7 @@ namespace CysaNor.UI.Web.Controls
     {
         private static readonly object EventSelectedIndexChanged = new object();
         System.Web.UI.WebControls.ListBox lstComposite;
-        CheckBox chkExtraCheckbox;
+        System.Web.UI.WebControls.CheckBox chkExtraCheckbox;
         Label lblComposite;
         private CheckType checkType;
         private HiddenField hdnCheckExpanded;
@@ -391,7 +391,7 @@ namespace CysaNor.UI.Web.Controls
                 if (this.checkType == CheckType.UseFilter && !this.chkExtraCheckbox.Checked)
                     return "-";
 
-                return lstComposite.SelectedItem.Text;
+                return lstComposite.SelectedItem == null ? "" : lstComposite.SelectedItem.Text;
             }
         }
 
@@ -470,14 +470,11 @@ namespace CysaNor.UI.Web.Controls
             lstComposite.SelectedIndexChanged += new EventHandler(lstComposite_SelectedIndexChanged);
             this.Controls.Add(lstComposite);
 
-            chkExtraCheckbox = new CheckBox();
+            chkExtraCheckbox = new System.Web.UI.WebControls.CheckBox();
             chkExtraCheckbox.ID = "Chk_" + this.ID;
             // The checkbox never posts back by itself. Its effect is applied on the client by the
             // script registered in SetupCheckBox.
             chkExtraCheckbox.AutoPostBack = false;
-            // Caption and visibility of the checkbox are decided at its PreRender, so a CheckType
-            // set late in the page cycle is still honoured.
-            chkExtraCheckbox.PreRender += new EventHandler(chkExtraCheckbox_PreRender);
             this.Controls.Add(chkExtraCheckbox);
 
             hdnCheckExpanded = new HiddenField();
@@ -707,8 +704,9 @@ namespace CysaNor.UI.Web.Controls
 
         #endregion
 
-        protected virtual void OnPreRender(EventArgs e)
+        protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             // CheckType decides both whether the checkbox is shown and its caption. Any value not
             // listed here leaves the checkbox as it is.
             switch (checkType)
@@ -727,11 +725,6 @@ namespace CysaNor.UI.Web.Controls
                 default:
                     break;
             }
-        }
-
-        private void chkExtraCheckbox_PreRender(object sender, EventArgs e)
-        {
-            OnPreRender(e);
         }
     }
 }

@@ -385,9 +385,6 @@ namespace CysaNor.UI.Web.Controls
                this.chkExtraCheckbox.CheckedChanged += new EventHandler(chkExtraCheckbox_CheckedChanged);
 
 
-            // The mode settings are applied from the checkbox's own PreRender, so they run on
-            // every request just before rendering, after any CheckType set during page events.
-            this.chkExtraCheckbox.PreRender += new EventHandler(chkExtraCheckbox_PreRender);             
             this.Controls.Add(this.chkExtraCheckbox);          
             
         }        
@@ -466,10 +463,11 @@ namespace CysaNor.UI.Web.Controls
 
 
 
-        protected virtual void OnPreRender(EventArgs e)
+        protected override void OnPreRender(EventArgs e)
         {
-            // Runs from the checkbox's PreRender handler and hides only the checkbox; the input
-            // itself is never hidden.
+            base.OnPreRender(e);
+            // Runs at this control's PreRender and hides only the checkbox; the input itself is
+            // never hidden.
             switch (checkType)
             {
                 case CheckType.None:
@@ -532,13 +530,6 @@ namespace CysaNor.UI.Web.Controls
         {
 
             OnCheckedChanged(e);
-
-        }
-
-        private void chkExtraCheckbox_PreRender(object sender, EventArgs e)
-        {
-
-            OnPreRender(e);
 
         }
 
