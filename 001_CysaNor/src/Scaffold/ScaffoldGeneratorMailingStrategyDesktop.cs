@@ -51,9 +51,7 @@ namespace CysaNor.Scaffold
                     xtraTabPage.Width = bindContainer.ControlWidth;
                     xtraTabPage.Height = bindContainer.ControlHeigth;
                     xtraTabPage.Text = bindContainer.DeCaption.Replace(";", " - ");
-                    // Every page takes the list's NmControl, so all pages built here share one
-                    // name.
-                    xtraTabPage.Name = bindContainerList.NmControl;
+                    xtraTabPage.Name = bindContainer.NmControl;
                     // GetEditor reads the inherited bindList, so it must be set before each call.
                     bindList = bindContainer.BindList;
 

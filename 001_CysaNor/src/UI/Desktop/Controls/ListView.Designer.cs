@@ -45,6 +45,8 @@ namespace CysaNor.UI.Desktop.Controls
             this.lvwUserControl.UseCompatibleStateImageBehavior = false;
             this.lvwUserControl.View = System.Windows.Forms.View.Details;
             this.lvwUserControl.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvwUserControl_ColumnClick);
+            this.lvwUserControl.SelectedIndexChanged += new System.EventHandler(this.lstUserControl_SelectedIndexChanged);
+            this.lvwUserControl.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lvwUserControl_ItemCheck);
             // 
             // pnlTop
             // 

@@ -98,6 +98,7 @@ namespace CysaNor.UI.Desktop.Controls
             this.lvwUserControl.UseCompatibleStateImageBehavior = false;
             this.lvwUserControl.View = System.Windows.Forms.View.Details;
             this.lvwUserControl.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvwUserControl_ColumnClick);
+            this.lvwUserControl.SelectedIndexChanged += new System.EventHandler(this.lstUserControl_SelectedIndexChanged);
             // 
             // ListViewMailingStrategy
             // 

@@ -364,8 +364,6 @@ namespace CysaNor.UI.Desktop.Controls
         /// </summary>
         private void lstUserControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This handler is not attached to any control in InitializeComponent, so
-            // SelectedIndexChanged is raised only if it is wired elsewhere.
             OnSelectedIndexChanged(EventArgs.Empty);
         }
 

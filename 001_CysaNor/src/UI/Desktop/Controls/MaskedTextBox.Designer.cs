@@ -61,6 +61,7 @@ namespace CysaNor.UI.Desktop.Controls
             this.mskUserControl.TextChanged += new System.EventHandler(this.mskUserControl_TextChanged);
             this.mskUserControl.Click += new System.EventHandler(this.mskUserControl_Click);
             this.mskUserControl.LostFocus += new System.EventHandler(this.mskUserControl_LostFocus);
+            this.mskUserControl.Validating += new System.ComponentModel.CancelEventHandler(this.mskUserControl_Validating);
             // 
             // MaskedTextBox
             // 

@@ -387,7 +387,10 @@ namespace CysaNor.UI.Desktop.Controls
             remove { Events.RemoveHandler(EventEnter, value); }
         }
 
-        protected override void OnEnter(EventArgs e)
+        /// <summary>
+        /// Like OnLeave, not an override: raised only from mskUserControl_Enter.
+        /// </summary>
+        protected new void OnEnter(EventArgs e)
         {
             // Recupera o EventHandler  
             EventHandler eventHandler = (EventHandler)Events[EventEnter];
@@ -679,6 +682,21 @@ namespace CysaNor.UI.Desktop.Controls
         {
             if (!e.IsValidInput)
                 this.Text = "";
+        }
+
+        /// <summary>
+        /// Mono's MaskedTextBox never raises TypeValidationCompleted, so the date and hour check
+        /// also runs here: an incomplete mask or a text that is no date or hour is invalid.
+        /// </summary>
+        private void mskUserControl_Validating(object sender, CancelEventArgs e)
+        {
+            if (this.mskUserControl.ValidatingType != typeof(DateTime))
+                return;
+
+            DateTime lValue;
+            bool lIsValid = this.mskUserControl.MaskCompleted &&
+                DateTime.TryParse(this.mskUserControl.Text, this.mskUserControl.Culture, DateTimeStyles.None, out lValue);
+            this.mskUserControl_TypeValidationCompleted(sender, new TypeValidationEventArgs(typeof(DateTime), lIsValid, null, null));
         }
 
         /// <summary>

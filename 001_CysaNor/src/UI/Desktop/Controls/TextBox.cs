@@ -77,7 +77,11 @@ namespace CysaNor.UI.Desktop.Controls
             remove { Events.RemoveHandler(EventEnter, value); }
         }
 
-        protected override void OnEnter(EventArgs e)
+        /// <summary>
+        /// Not an override: raised only from the inner box's Enter, so the UserControl's own focus
+        /// handling does not raise it a second time. OnLeave follows the same rule.
+        /// </summary>
+        protected new void OnEnter(EventArgs e)
         {
             EventHandler handler = (EventHandler)Events[EventEnter];
             if (handler != null)
@@ -113,7 +117,7 @@ namespace CysaNor.UI.Desktop.Controls
             remove { Events.RemoveHandler(EventLeave, value); }
         }
 
-        protected override void OnLeave(EventArgs e)
+        protected new void OnLeave(EventArgs e)
         {
             EventHandler handler = (EventHandler)Events[EventLeave];
             if (handler != null)
@@ -233,7 +237,7 @@ namespace CysaNor.UI.Desktop.Controls
         #region Atributos Privados
 
         private IContainer components;
-        private Label lblUserControl;
+        private System.Windows.Forms.Label lblUserControl;
         private System.Windows.Forms.TextBox txtUserControl;
         private Color savedBackColor;
         private DevExpress.Utils.ToolTipController toolTip;
@@ -260,7 +264,7 @@ namespace CysaNor.UI.Desktop.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblUserControl = new Label();
+            this.lblUserControl = new System.Windows.Forms.Label();
             this.txtUserControl = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 

@@ -241,7 +241,7 @@ namespace CysaNor.UI.Desktop.Forms
             System.DateTime DateModification;
             foreach (Assembly asm in oAssemblies)
             {
-                if (asm.ToString().StartsWith("Brivalor"))
+                if (asm.ToString().StartsWith("CysaNor"))
                 {
                     item = new ListViewItem(asm.GetName().Name);
                     item.SubItems.Add(asm.GetName().Version.ToString());

@@ -145,8 +145,15 @@ namespace CysaNor.UI.Desktop.Forms
             {
                 // Releasing capture and sending a caption hit to the window makes Windows run its
                 // own drag loop, since this form draws its own title bar.
-                APIHelper.ReleaseCapture();
-                APIHelper.SendMessage(this.Handle, APIHelper.WM_NCLBUTTONDOWN, APIHelper.HT_CAPTION, 0);
+                try
+                {
+                    APIHelper.ReleaseCapture();
+                    APIHelper.SendMessage(this.Handle, APIHelper.WM_NCLBUTTONDOWN, APIHelper.HT_CAPTION, 0);
+                }
+                catch (EntryPointNotFoundException)
+                {
+                    // Mono's user32 has neither call: there the window stays where it is.
+                }
             }
         }
 
