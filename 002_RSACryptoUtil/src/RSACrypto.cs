@@ -7,7 +7,8 @@ using System.Text;
 namespace RSACryptoUtil
 {
     /// <summary>
-    /// RSA (PKCS#1 v1.5) over database strings: the plain text is UTF-8, the cipher text Base64.
+    /// RSA with OAEP padding (a damaged cipher text is refused) over database strings: the plain
+    /// text is UTF-8, the cipher text Base64.
     /// The key is the XML key pair in the setting RSACryptoKeyXml when there is one; otherwise the
     /// key pair kept in the key container named by RSACryptoKeyContainer ("RSACryptoUtil" if unset),
     /// created there on first use.
@@ -22,7 +23,7 @@ namespace RSACryptoUtil
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {
-                return new SqlString(Convert.ToBase64String(lRsa.Encrypt(Encoding.UTF8.GetBytes(pPlainText.Value), false)));
+                return new SqlString(Convert.ToBase64String(lRsa.Encrypt(Encoding.UTF8.GetBytes(pPlainText.Value), true)));
             }
         }
 
@@ -34,7 +35,7 @@ namespace RSACryptoUtil
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {
-                return new SqlString(Encoding.UTF8.GetString(lRsa.Decrypt(Convert.FromBase64String(pCypherText.Value), false)));
+                return new SqlString(Encoding.UTF8.GetString(lRsa.Decrypt(Convert.FromBase64String(pCypherText.Value), true)));
             }
         }
 

@@ -99,10 +99,9 @@ namespace CysaNor.DataBind
                             }
                             else
                             {
-                                // Dates are formatted with the current UI culture's short date
-                                // pattern, so the text the control shows changes with the user's
-                                // culture.
-                                vlPropertyControl = Convert.ToDateTime(pPropertyObject.GetValue(pCurrentObject, null)).ToString(Thread.CurrentThread.CurrentUICulture.DateTimeFormat.ShortDatePattern);
+                                // Dates are formatted with the current culture's short date
+                                // pattern, the one GetTransformedValue reads them back with.
+                                vlPropertyControl = Convert.ToDateTime(pPropertyObject.GetValue(pCurrentObject, null)).ToString(Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern);
                             }
                             break;
                         }
@@ -115,9 +114,9 @@ namespace CysaNor.DataBind
                             else
                             {
 
-                                // Times use the UI culture's long time pattern; only the time part
-                                // of the stored DateTime reaches the control.
-                                vlPropertyControl = Convert.ToDateTime(pPropertyObject.GetValue(pCurrentObject, null)).ToString(Thread.CurrentThread.CurrentUICulture.DateTimeFormat.LongTimePattern);
+                                // Times use the current culture's long time pattern; only the time
+                                // part of the stored DateTime reaches the control.
+                                vlPropertyControl = Convert.ToDateTime(pPropertyObject.GetValue(pCurrentObject, null)).ToString(Thread.CurrentThread.CurrentCulture.DateTimeFormat.LongTimePattern);
                             }
                             break;
                         }

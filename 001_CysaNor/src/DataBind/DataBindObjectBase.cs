@@ -107,11 +107,12 @@ namespace CysaNor.DataBind
 		}
 		
 		/// <summary>
-		/// Uses whatever PersistenceType is already set; callers wanting a data row should use
-		/// DataBindControlsByDataRow instead.
+		/// Binds from the object (WithORM), whatever an earlier call on this instance set; callers
+		/// wanting a data row should use DataBindControlsByDataRow instead.
 		/// </summary>
 		public void DataBindControlsByObject(Object pObject)
 		{
+			this.PersistenceType = PersistenceType.WithORM;
 			this.currentObject = pObject;
 			
 			//Percorre as propriedades setando seus valores nos controles instanciados

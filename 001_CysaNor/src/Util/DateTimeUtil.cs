@@ -226,7 +226,7 @@ namespace CysaNor.Util
 
 		public static Int32 GetDiffInSeconds(TimeSpan pTsStart, TimeSpan pTsFinish)
 		{
-			return pTsStart.Subtract(pTsFinish).TotalSeconds.ToInt();
+			return pTsFinish.Subtract(pTsStart).TotalSeconds.ToInt();
 		}
 
 		public static String GetHourMinute(DateTime pHour)

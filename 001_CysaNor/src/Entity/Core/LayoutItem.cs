@@ -62,6 +62,7 @@ namespace CysaNor.Entity.Core {
         public virtual string DeParameter { get; set; }
         public virtual Bind Bind { get; set; }
         public virtual System.Data.DbType DbType { get; set; }
+        [System.Xml.Serialization.XmlIgnore]
         public virtual Layout Layout { get; set; }
         public virtual int IdLayoutItem { get; set; }
         public virtual bool IsActive { get; set; }

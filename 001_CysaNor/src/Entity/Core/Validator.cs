@@ -25,6 +25,7 @@ namespace CysaNor.Entity.Core
 			set;
 		}
 
+		[System.Xml.Serialization.XmlIgnore]
 		public virtual Bind Bind
 		{
 			get;

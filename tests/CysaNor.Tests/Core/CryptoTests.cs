@@ -3,8 +3,11 @@ using System.Security.Cryptography;
 using RSACryptoUtil;
 using Xunit;
 
-namespace CysaNor.Tests
+namespace CysaNor.Tests.Core
 {
+    /// <summary>
+    /// Job 1: text encrypted and decrypted with the RSA helper.
+    /// </summary>
     public class CryptoTests
     {
         [Fact]
