@@ -8,7 +8,8 @@ namespace RSACryptoUtil
 {
     /// <summary>
     /// RSA with OAEP padding (a damaged cipher text is refused) over database strings: the plain
-    /// text is UTF-8, the cipher text Base64.
+    /// text is UTF-8, the cipher text Base64. Null and empty text give empty text (SqlString.Null
+    /// would read "Null" through RSACryptoHelper's ToString), so an empty password box stays empty.
     /// The key is the XML key pair in the setting RSACryptoKeyXml when there is one; otherwise the
     /// key pair kept in the key container named by RSACryptoKeyContainer ("RSACryptoUtil" if unset),
     /// created there on first use.
@@ -17,9 +18,9 @@ namespace RSACryptoUtil
     {
         public static SqlString Encrypt(SqlString pPlainText)
         {
-            if (pPlainText.IsNull)
+            if (pPlainText.IsNull || pPlainText.Value.Length == 0)
             {
-                return SqlString.Null;
+                return new SqlString("");
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {
@@ -29,9 +30,9 @@ namespace RSACryptoUtil
 
         public static SqlString Decrypt(SqlString pCypherText)
         {
-            if (pCypherText.IsNull)
+            if (pCypherText.IsNull || pCypherText.Value.Length == 0)
             {
-                return SqlString.Null;
+                return new SqlString("");
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {

@@ -46,6 +46,9 @@ namespace CysaNor.Validate
                     continue;
                 }
 
+                // The back-reference is not kept in XML; the duplicate check and the messages need
+                // it.
+                lBind.ValidatorList.ForEach(validator => validator.Bind = lBind);
                 lBind.ValidatorList.CheckDuplicatesByIdValidatorType();
 
                 foreach (Validator lValidator in lBind.ValidatorList)
@@ -55,7 +58,6 @@ namespace CysaNor.Validate
                         continue;
                     }
 
-                    lValidator.Bind = lBind;
                     List<Bind> lRelatedList = GetRelatedBindList(lValidator, lBind, pBindList);
 
                     if (!IsValid(lValidator, lBind, lRelatedList))

@@ -25,5 +25,14 @@ namespace CysaNor.Tests.Core
             lBytes[lBytes.Length / 2] ^= 0x5A;
             Assert.Throws<CryptographicException>(() => RSACryptoHelper.Decrypt(Convert.ToBase64String(lBytes)));
         }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("")]
+        public void NullOrEmptyTextGivesEmptyText(string pText)
+        {
+            Assert.Equal("", RSACryptoHelper.Encrypt(pText));
+            Assert.Equal("", RSACryptoHelper.Decrypt(pText));
+        }
     }
 }

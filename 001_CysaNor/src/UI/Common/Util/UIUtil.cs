@@ -267,9 +267,9 @@ namespace CysaNor.UI.Common.Util
         /// </summary>
         public static int SpecificChars(this String pText, int pStart, int pLength, char[] pCharArray)
         {
-            // Counts every occurrence of any of the given chars in the whole text, since n
-            // separators split a string into n+1 pieces. pStart and pLength are not used.
-            return pText.Split(pCharArray).Length - 1;
+            // Counts the occurrences of any of the given chars from pStart over pLength chars (to
+            // the end of the text at most), since n separators split a string into n+1 pieces.
+            return pText.Substring(pStart, Math.Min(pLength, pText.Length - pStart)).Split(pCharArray).Length - 1;
         }
 
         /// <summary>
