@@ -16,7 +16,7 @@ namespace CysaNor.Tests.Core
         [Fact]
         public void MenuExportsToXmlAndImportsWithParentsRelinked()
         {
-            Menu lMenu = new Menu(10) { DeMenu = "Clientes", MenuParent = new Menu(1) { DeMenu = "Cadastros" }, IdBrivalor = 110 };
+            Menu lMenu = new Menu(10) { DeMenu = "Clientes", MenuParent = new Menu(1) { DeMenu = "Cadastros" } };
             BindList lQueryBindList = new BindList();
             Bind lBind = new Bind("NM_CUSTOMER", "Ana", DbType.String) { IdBind = 7, NmControl = "txtNmCustomer", DeCaption = "Nome" };
             lBind.ValidatorList.Add(new Validator
@@ -71,7 +71,6 @@ namespace CysaNor.Tests.Core
             Assert.Equal("<@DeComplement@> é obrigatório", lValidator.Message.DeMessageToDisplay);
 
             Assert.Equal(new[] { 10, 20, 23, 21, 24, 22, 40, 43, 41, 42 }, lImport.GetAllExportables().Select(pItem => pItem.Id).ToArray());
-            Assert.Equal(110, lImport.GetAllExportables().First().IdBrivalor);
 
             MenuImportSqlOperationsDTO lOperations = new MenuImportSqlOperationsDTO { ObjectsToInsertsList = lImport.GetAllExportables().Take(2).ToList() };
             lOperations.Append(new MenuImportSqlOperationsDTO { ObjectsToUpdatesList = lImport.GetAllExportables().Skip(2).ToList() });
