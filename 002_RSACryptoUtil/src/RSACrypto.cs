@@ -7,7 +7,9 @@ using System.Text;
 namespace RSACryptoUtil
 {
     /// <summary>
-    /// RSA (PKCS#1 v1.5) over database strings: the plain text is UTF-8, the cipher text Base64.
+    /// RSA with OAEP padding (a damaged cipher text is refused) over database strings: the plain
+    /// text is UTF-8, the cipher text Base64. Null and empty text give empty text (SqlString.Null
+    /// would read "Null" through RSACryptoHelper's ToString), so an empty password box stays empty.
     /// The key is the XML key pair in the setting RSACryptoKeyXml when there is one; otherwise the
     /// key pair kept in the key container named by RSACryptoKeyContainer ("RSACryptoUtil" if unset),
     /// created there on first use.
@@ -16,25 +18,25 @@ namespace RSACryptoUtil
     {
         public static SqlString Encrypt(SqlString pPlainText)
         {
-            if (pPlainText.IsNull)
+            if (pPlainText.IsNull || pPlainText.Value.Length == 0)
             {
-                return SqlString.Null;
+                return new SqlString("");
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {
-                return new SqlString(Convert.ToBase64String(lRsa.Encrypt(Encoding.UTF8.GetBytes(pPlainText.Value), false)));
+                return new SqlString(Convert.ToBase64String(lRsa.Encrypt(Encoding.UTF8.GetBytes(pPlainText.Value), true)));
             }
         }
 
         public static SqlString Decrypt(SqlString pCypherText)
         {
-            if (pCypherText.IsNull)
+            if (pCypherText.IsNull || pCypherText.Value.Length == 0)
             {
-                return SqlString.Null;
+                return new SqlString("");
             }
             using (RSACryptoServiceProvider lRsa = GetProvider())
             {
-                return new SqlString(Encoding.UTF8.GetString(lRsa.Decrypt(Convert.FromBase64String(pCypherText.Value), false)));
+                return new SqlString(Encoding.UTF8.GetString(lRsa.Decrypt(Convert.FromBase64String(pCypherText.Value), true)));
             }
         }
 

@@ -3,8 +3,11 @@ using System.Security.Cryptography;
 using RSACryptoUtil;
 using Xunit;
 
-namespace CysaNor.Tests
+namespace CysaNor.Tests.Core
 {
+    /// <summary>
+    /// Job 1: text encrypted and decrypted with the RSA helper.
+    /// </summary>
     public class CryptoTests
     {
         [Fact]
@@ -21,6 +24,15 @@ namespace CysaNor.Tests
             byte[] lBytes = Convert.FromBase64String(RSACryptoHelper.Encrypt("abc"));
             lBytes[lBytes.Length / 2] ^= 0x5A;
             Assert.Throws<CryptographicException>(() => RSACryptoHelper.Decrypt(Convert.ToBase64String(lBytes)));
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("")]
+        public void NullOrEmptyTextGivesEmptyText(string pText)
+        {
+            Assert.Equal("", RSACryptoHelper.Encrypt(pText));
+            Assert.Equal("", RSACryptoHelper.Decrypt(pText));
         }
     }
 }
