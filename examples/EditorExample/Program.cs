@@ -92,19 +92,11 @@ namespace EditorExample
         }
 
         /// <summary>
-        /// The validator's messages for the binds. While the library's validator gives none, the
-        /// required check its rules make is done here from the binds' own validators.
+        /// The validator's messages for the binds.
         /// </summary>
         private static MessageList Validate(BindList pBinds)
         {
-            MessageList lMessages = new ValidatorManager().ExecuteValidation(pBinds).MessageList;
-            if (lMessages.Count > 0)
-                return lMessages;
-            foreach (Bind lBind in pBinds)
-                foreach (Validator lValidator in lBind.ValidatorList)
-                    if (lValidator.ValidatorType.IdValidatorType == (int)IdValidatorType.VALIDATE_REQUIRED_PROPERTY && Convert.ToString(lBind.VlProperty) == "")
-                        lMessages.Add(new Message(lValidator.Message.DeMessage) { Validator = lValidator });
-            return lMessages;
+            return new ValidatorManager().ExecuteValidation(pBinds).MessageList;
         }
 
         /// <summary>
