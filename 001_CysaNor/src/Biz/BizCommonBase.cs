@@ -166,8 +166,8 @@ namespace CysaNor.Biz
         public string GetDeConnectionStringFromConfiguration(string pDeSuffix)
         {
             string deConnectionStringGenerated = "";
-            // This uses the obsolete ConfigurationSettings API. Any driver other than the two
-            // below returns "".
+            // This uses the obsolete ConfigurationSettings API. Any driver other than the three
+            // below returns "". MySQL has the catalog segment too, like MSSQL.
             switch (System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.driver_class"])
             {
                 case "NHibernate.Driver.OracleClientDriver":
@@ -180,6 +180,13 @@ namespace CysaNor.Biz
                     break;
                 case "NHibernate.Driver.SqlClientDriver":
                     deConnectionStringGenerated = "MSSQL;" +
+                                                        System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.data_source" + pDeSuffix] + ";" +
+                                                        System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.initial_catalog" + pDeSuffix] + ";" +
+                                                        System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.user_id" + pDeSuffix] + ";" +
+                                                        System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.password" + pDeSuffix];
+                    break;
+                case "NHibernate.Driver.MySqlDataDriver":
+                    deConnectionStringGenerated = "MYSQL;" +
                                                         System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.data_source" + pDeSuffix] + ";" +
                                                         System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.initial_catalog" + pDeSuffix] + ";" +
                                                         System.Configuration.ConfigurationSettings.AppSettings["hibernate.connection.user_id" + pDeSuffix] + ";" +

@@ -215,7 +215,7 @@ namespace CysaNor.DAL
         /// <returns></returns>
         internal string GetOrderBy()
         {
-            if (SortProperties != null && SortProperties != null)
+            if (SortProperties != null && SortProperties.Length > 0 && !string.IsNullOrEmpty(SortProperties[0]))
             {
                 StringBuilder sortBuilder = new StringBuilder(" ORDER BY ");
 

@@ -44,6 +44,9 @@ namespace CysaNor.DAL
                 case "NHibernate.Driver.SqlClientDriver":
                     this.dataProvider = new MSSQL2005DataProvider();
                     break;
+                case "NHibernate.Driver.MySqlDataDriver":
+                    this.dataProvider = new MySQLDataProvider();
+                    break;
             }
             if (Environment.MachineName == "NOTE-DEVBOX" && dataProvider == null)
             {
@@ -110,6 +113,7 @@ namespace CysaNor.DAL
                 this.returnSharedDTO.Result = true;
 
                 ((EntityBase)pObject).PersistenceOperationType = PersistenceOperationType.Update;
+                ((EntityBase)pObject).IsPersisted = true;
                 this.returnSharedDTO.Object = pObject;
             }
             catch (System.Exception exc)
@@ -506,6 +510,7 @@ namespace CysaNor.DAL
                     dbCommand.CommandType = CommandType.StoredProcedure;
 
                     AddParameters(pCriteriaDTO, dbCommand);
+                    this.dataProvider.CommandType = CommandType.Text;
 
 
                     this.dataProvider.Fill(ds, dbCommand);
@@ -578,6 +583,10 @@ namespace CysaNor.DAL
                     }
                     pSbSql.Append(vDefineWhere + " ROWNUM <= " + pCriteriaDTO.QtRecords.ToString());
                 }
+            }
+            else if (pCriteriaDTO.QtRecords != null && this.dataProvider is MySQLDataProvider)
+            {
+                pSbSql.Append(" LIMIT " + pCriteriaDTO.QtRecords.ToString());
             }
         }
 
@@ -703,6 +712,7 @@ namespace CysaNor.DAL
                     }
                     dbCommand.Parameters.Add(param);
                 }
+                this.dataProvider.CommandType = CommandType.Text;
                 dbCommand.ExecuteNonQuery();
                 return dbCommand.Parameters;
             }

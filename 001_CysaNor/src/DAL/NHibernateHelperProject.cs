@@ -84,7 +84,7 @@ namespace CysaNor.DAL
                     // key=value pairs. When the setting is absent, nothing is appended.
                     strConnectionString = "Data Source=" + strOracleDataSource + "; User Id=" + strOracleUserName + "; Password=" + strOraclePassword + ";" + ConfigurationSettings.AppSettings["hibernate.connection.complement"];                    
                     
-                    properties.Add("dialect", "NHibernate.Dialect.OracleDialect");
+                    properties.Add("dialect", "NHibernate.Dialect.Oracle9iDialect");
                     properties.Add("connection.driver_class", "NHibernate.Driver.OracleClientDriver");
                     
                     break;
@@ -154,6 +154,7 @@ namespace CysaNor.DAL
             properties.Add("show_sql", ConfigurationSettings.AppSettings["hibernate.show_sql"]);
 
             configuration.SetProperties(properties);
+            configuration.AppendListeners(NHibernate.Event.ListenerType.PostLoad, new NHibernate.Event.IPostLoadEventListener[] { new EntityPersistedListener() });
 
             if (pMustUseAssembliesForMapping && ConfigurationSettings.AppSettings["hibernate.assemblies_for_mapping"] != null)
             {

@@ -225,7 +225,8 @@ namespace CysaNor.DAL
 
                 cmd.ExecuteNonQuery();
 
-                retorno.IdObject = Convert.ToInt64(((IDataParameter)cmd.Parameters[this.dataprovider.DePrefixParameter + "ID_" + (pNmTableProvider.IndexOf('"') == -1 ? pNmTable : pNmTableProvider.Replace("\"", ""))]).Value);
+                // MySQL has no output parameter for the new key: MySql.Data keeps it on the command.
+                retorno.IdObject = cmd is MySqlCommand ? ((MySqlCommand)cmd).LastInsertedId : Convert.ToInt64(((IDataParameter)cmd.Parameters[this.dataprovider.DePrefixParameter + "ID_" + (pNmTableProvider.IndexOf('"') == -1 ? pNmTable : pNmTableProvider.Replace("\"", ""))]).Value);
 
                 return retorno;
             }
@@ -613,6 +614,7 @@ namespace CysaNor.DAL
                     }
                 }
 
+                this.dataprovider.CommandType = CommandType.Text;
                 this.dataprovider.AddParameterOutCursor(cmd);
 
                 cmd.CommandText = originalNmProcedure;
@@ -685,6 +687,7 @@ namespace CysaNor.DAL
                         }
                     }
                 }
+                this.dataprovider.CommandType = CommandType.Text;
                 if (pReturnDataTable)
                 {
                     this.dataprovider.AddParameterOutCursor(cmd);
@@ -759,6 +762,7 @@ namespace CysaNor.DAL
                         cmd.Parameters.Add(parameter);
                     }
                 }
+                this.dataprovider.CommandType = CommandType.Text;
 
                 cmd.CommandText = originalNmProcedure;
 

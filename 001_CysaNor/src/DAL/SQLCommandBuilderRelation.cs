@@ -41,6 +41,10 @@ namespace CysaNor.DAL
 				case "NHibernate.Driver.SqlClientDriver":
                     dataprovider = new MSSQL2005DataProvider();
 					break;
+
+				case "NHibernate.Driver.MySqlDataDriver":
+                    dataprovider = new MySQLDataProvider();
+					break;
 			}
 		}
 

@@ -123,7 +123,8 @@ namespace CysaNor.Log
                         criteriaDTO.CommandText = "SPR_CRM_INS_LOG_DIALER";
                         criteriaDTO.QueryDTOList.Add(new QueryDTO("ID_MAILING", IdObject1));
                         criteriaDTO.QueryDTOList.Add(new QueryDTO("DE_LOG_MESSAGE", pDeLogMessage));
-                        criteriaDTO.QueryDTOList.Add(new QueryDTO("NU_VERSION", Assembly.GetEntryAssembly().GetName().Version.ToString()));
+                        // Under ASP.NET there is no entry assembly: the library's version is sent then.
+                        criteriaDTO.QueryDTOList.Add(new QueryDTO("NU_VERSION", (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version.ToString()));
                         criteriaDTO.QueryDTOList.Add(new QueryDTO("NM_DEVICE", Environment.MachineName));
                         modelProxy.ExecuteSQLCommandByProcedure(criteriaDTO);
                     }
@@ -132,7 +133,7 @@ namespace CysaNor.Log
                         if (streamWriter != null)
                         {
                             streamWriter.WriteLine(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + " - " + 
-                                                   Assembly.GetEntryAssembly().GetName().Version.ToString() + ": Erro ao salvar no banco: " + e.ToString());
+                                                   (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version.ToString() + ": Erro ao salvar no banco: " + e.ToString());
                             streamWriter.Flush();
                         }
                     }

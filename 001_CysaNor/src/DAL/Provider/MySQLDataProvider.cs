@@ -2,6 +2,8 @@
 
 using System.Data;
 using System;
+using System.Globalization;
+using System.Text;
 using MySql.Data.MySqlClient;
 
 #endregion Imports
@@ -42,15 +44,15 @@ namespace CysaNor.DAL.Provider
         {
             get
             {
-                // The same colon prefix rule as the Oracle provider is kept here, so generated SQL
-                // stays shape-compatible across both providers.
+                // Text commands mark parameters with '@', the marker MySql.Data reads in SQL text;
+                // stored procedures take the bare "P_" name of the procedure's parameters.
                 if (commandType != CommandType.Text)
                 {
                     return "P_";
                 }
                 else
                 {
-                    return ":P_";
+                    return "@P_";
                 }
             }
         }
@@ -91,9 +93,9 @@ namespace CysaNor.DAL.Provider
         /// <returns>DateTime String</returns>
         public string GetDateTimeString(DateTime pDateTime)
         {
-            // The date is written with the current culture's default ToString, so the text depends
-            // on the thread culture.
-            return " DATE_FORMAT(" + pDateTime.ToString() + " , ''%d/%m/%Y %k:%i:%s'')'";
+            // The invariant culture and an explicit mask pair keep the text and the server's parse
+            // in step whatever the thread culture: STR_TO_DATE('05/03/2024 14:07:09', ...).
+            return " STR_TO_DATE('" + pDateTime.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "', '%d/%m/%Y %H:%i:%s') ";
         }
 
         /// <summary>
@@ -150,31 +152,89 @@ namespace CysaNor.DAL.Provider
             new MySqlDataAdapter(pDbCommand as MySqlCommand).Fill(pDataSet);
         }
 
+        /// <summary>
+        /// Returns the formatted source command for DATE to STRING: the time of day as hh:mm:ss.
+        /// </summary>
+        public string GetFieldFormattedAsString(string pNmFieldToConvert)
+        {
+            return " DATE_FORMAT(" + pNmFieldToConvert + ", '%H:%i:%s') ";
+        }
+
+        /// <summary>
+        /// The whole DDL of a table, view, procedure, function or trigger of the current database
+        /// (SHOW CREATE of the type the catalogue gives); "" when there is none of that name.
+        /// </summary>
+        public string GetObjectText(string pNmObject, IDbCommand pDbCommand)
+        {
+            pDbCommand.CommandType = CommandType.Text;
+            pDbCommand.CommandText = @"SELECT NM_TYPE FROM (
+                    SELECT ROUTINE_TYPE AS NM_TYPE, ROUTINE_NAME AS NM_OBJECT FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE()
+                    UNION ALL SELECT 'TRIGGER', TRIGGER_NAME FROM information_schema.TRIGGERS WHERE TRIGGER_SCHEMA = DATABASE()
+                    UNION ALL SELECT CASE TABLE_TYPE WHEN 'VIEW' THEN 'VIEW' ELSE 'TABLE' END, TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()
+                ) O WHERE NM_OBJECT = @P_NM_OBJECT";
+            IDbDataParameter nmObjectParameter = pDbCommand.CreateParameter();
+            nmObjectParameter.ParameterName = "@P_NM_OBJECT";
+            nmObjectParameter.Value = (object)pNmObject ?? DBNull.Value;
+            pDbCommand.Parameters.Add(nmObjectParameter);
+
+            object nmType = pDbCommand.ExecuteScalar();
+            if (nmType == null)
+            {
+                return string.Empty;
+            }
+
+            pDbCommand.Parameters.Clear();
+            pDbCommand.CommandText = "SHOW CREATE " + nmType + " `" + pNmObject.Replace("`", "``") + "`";
+            StringBuilder deSourceCommand = new StringBuilder();
+            using (IDataReader drText = pDbCommand.ExecuteReader())
+            {
+                while (drText.Read())
+                {
+                    // The DDL is the column named "Create ..." ("SQL Original Statement" for a
+                    // trigger).
+                    for (int i = 0; i < drText.FieldCount; i++)
+                    {
+                        if (drText.GetName(i).StartsWith("Create ") || drText.GetName(i) == "SQL Original Statement")
+                        {
+                            deSourceCommand.Append(drText.GetValue(i));
+                        }
+                    }
+                }
+            }
+            return deSourceCommand.ToString();
+        }
+
+        /// <summary>
+        /// Whether the current database has a table, view, procedure, function or trigger of
+        /// that name.
+        /// </summary>
+        public bool GetHasObject(string pNmObject, IDbCommand pDbCommand)
+        {
+            pDbCommand.CommandType = CommandType.Text;
+            pDbCommand.CommandText = @"SELECT COUNT(*) AS QT_OBJECTS FROM (
+                    SELECT ROUTINE_NAME AS NM_OBJECT FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE()
+                    UNION ALL SELECT TRIGGER_NAME FROM information_schema.TRIGGERS WHERE TRIGGER_SCHEMA = DATABASE()
+                    UNION ALL SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()
+                ) O WHERE NM_OBJECT = @P_NM_OBJECT";
+            IDbDataParameter nmObjectParameter = pDbCommand.CreateParameter();
+            nmObjectParameter.ParameterName = "@P_NM_OBJECT";
+            nmObjectParameter.Value = (object)pNmObject ?? DBNull.Value;
+            pDbCommand.Parameters.Add(nmObjectParameter);
+
+            return Convert.ToInt64(pDbCommand.ExecuteScalar()) > 0;
+        }
+
         #endregion Methods
 
         #region SQL Server script builders
 
         /// <summary>
-        /// The object scripting of IDataProvider exists for SQL Server only; this engine has none.
+        /// The remaining scripting members exist for SQL Server only (its object codes and
+        /// transfer tables); this engine has none.
         /// </summary>
-        public string GetFieldFormattedAsString(string pNmFieldToConvert)
-        {
-            throw new NotSupportedException("GetFieldFormattedAsString is written for SQL Server only (MSSQL2005DataProvider).");
-        }
-
-        public string GetObjectText(string pNmObject, IDbCommand pDbCommand)
-        {
-            throw new NotSupportedException("GetObjectText is written for SQL Server only (MSSQL2005DataProvider).");
-        }
-
         public DataTable GetObjectListByDePatternAndCodeObjectType(string pDePattern, string pCodeObjectType, string pDeContextToExclude, IDbCommand pDbCommand)
         {
             throw new NotSupportedException("GetObjectListByDePatternAndCodeObjectType is written for SQL Server only (MSSQL2005DataProvider).");
-        }
-
-        public bool GetHasObject(string pNmObject, IDbCommand pDbCommand)
-        {
-            throw new NotSupportedException("GetHasObject is written for SQL Server only (MSSQL2005DataProvider).");
         }
 
         public string GetDropObjectString(string pNmObject, string pCodeObjectType, bool pIsToSaveFile)
