@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
@@ -24,12 +25,30 @@ namespace CysaNor.WCF.Third
         {
             IOperationBehavior formatter = new PreserveReferencesOperationBehavior(description);
             formatter.ApplyClientBehavior(description, proxy);
+            UseSerializerBehavior(proxy.Formatter, formatter);
         }
 
         public void ApplyDispatchBehavior(OperationDescription description, DispatchOperation dispatch)
         {
             IOperationBehavior formatter = new PreserveReferencesOperationBehavior(description);
             formatter.ApplyDispatchBehavior(description, dispatch);
+            UseSerializerBehavior(dispatch.Formatter, formatter);
+        }
+
+        /// <summary>
+        /// Mono's message formatter takes its serializers from the operation's first
+        /// DataContractSerializerOperationBehavior, not from the behavior that made it: it is
+        /// pointed at this one. The .NET formatter has no such field and keeps its own.
+        /// </summary>
+        private static void UseSerializerBehavior(object pFormatter, IOperationBehavior pBehavior)
+        {
+            foreach (FieldInfo field in pFormatter.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (field.FieldType == typeof(DataContractSerializerOperationBehavior))
+                {
+                    field.SetValue(pFormatter, pBehavior);
+                }
+            }
         }
 
         public void Validate(OperationDescription description)
