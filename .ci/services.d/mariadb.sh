@@ -40,6 +40,7 @@ GRANT ALL PRIVILEGES ON $DB.* TO '$DB_USER'@'127.0.0.1';
 GRANT ALL PRIVILEGES ON $DB.* TO '$DB_USER'@'localhost';
 SQL
 
+# Loaded as the test user, who then owns (and may read back) every procedure and view.
 for f in $(ls 001_CysaNor/sql/*.sql 2>/dev/null | LC_ALL=C sort); do
-  mariadb --protocol=socket -uroot "$DB" < "$f"
+  MYSQL_PWD="$DB_PASSWORD" mariadb -h127.0.0.1 -u"$DB_USER" "$DB" < "$f"
 done

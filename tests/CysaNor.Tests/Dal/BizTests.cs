@@ -42,6 +42,7 @@ namespace CysaNor.Tests.Dal
         }
     }
 
+    [Collection("Dal")]
     public class BizTests
     {
         private static string InsertApplicationWithTwoFiles()

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace CysaNor.Tests.Dal
 {
+    [Collection("Dal")]
     public class CommandTests
     {
         private static CriteriaDTO CreateLogCriteria(string pCommandText, int pIdMailing, string pDeLogMessage)
@@ -125,6 +126,18 @@ namespace CysaNor.Tests.Dal
             {
                 lBuilder.ExecuteNonQuery("DROP TABLE " + lRelation.NmListTable + ", " + lRelation.NmJoinTable + ", " + lRelation.NmDestinationTable);
             }
+        }
+
+        [Theory]
+        [InlineData("SPR_CRM_INS_LOG_DIALER", "INSERT INTO LOG_DIALER")]
+        [InlineData("APPLICATION_FILE", "FOREIGN KEY")]
+        [InlineData("NO_SUCH_OBJECT", "")]
+        public void SqlCommandBuilderReadsMySqlObjectsFromTheCatalogue(string pNmObject, string pDeText)
+        {
+            SQLCommandBuilder lBuilder = new SQLCommandBuilder(DalDatabase.SessionFactory);
+            Assert.Equal(pDeText != "", lBuilder.GetHasObject(pNmObject));
+            Assert.Contains(pDeText, lBuilder.GetObjectText(pNmObject));
+            Assert.Equal(pDeText == "", lBuilder.GetObjectText(pNmObject) == "");
         }
 
         private static object[] Column(DataTable pTable, string pNmColumn)

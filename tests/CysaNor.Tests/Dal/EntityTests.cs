@@ -7,6 +7,7 @@ using Xunit;
 
 namespace CysaNor.Tests.Dal
 {
+    [Collection("Dal")]
     public class EntityTests
     {
         [Fact]
@@ -22,6 +23,10 @@ namespace CysaNor.Tests.Dal
             {
                 lDal.Persist(new ApplicationFile { Application = lApplication, NmSource = lNmSource, NmDestination = "%USERDIR%/app", IdDeployType = DeployType.OnlyIfNewerOrNotExists, PersistenceOperationType = PersistenceOperationType.Insert });
             }
+            ApplicationFile lDropped = new ApplicationFile { Application = lApplication, NmSource = "c.dll", PersistenceOperationType = PersistenceOperationType.Insert };
+            lDal.Persist(lDropped);
+            lDropped.PersistenceOperationType = PersistenceOperationType.Delete;
+            lDal.Persist(lDropped);
             lApplication.DeObs = "updated";
             lDal.Persist(lApplication);
 

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace CysaNor.Tests.Dal
 {
+    [Collection("Dal")]
     public class LoggerTests
     {
         /// <summary>File and database logging are on in the settings (MustWriteLog, MustWriteLogDB).</summary>

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace CysaNor.Tests.Dal
 {
+    [Collection("Dal")]
     public class SessionFactoryTests
     {
         [Fact]

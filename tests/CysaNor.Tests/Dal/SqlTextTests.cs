@@ -7,6 +7,7 @@ using Xunit;
 
 namespace CysaNor.Tests.Dal
 {
+    [Collection("Dal")]
     public class SqlTextTests
     {
         /// <summary>A DAL on the MariaDB factory speaking another provider's SQL.</summary>
