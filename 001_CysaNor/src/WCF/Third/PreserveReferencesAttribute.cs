@@ -38,7 +38,7 @@ namespace CysaNor.WCF.Third
         /// <summary>
         /// Mono's message formatter takes its serializers from the operation's first
         /// DataContractSerializerOperationBehavior, not from the behavior that made it: it is
-        /// pointed at this one. The .NET formatter has no such field and keeps its own.
+        /// pointed at this one. The .NET formatter already holds the behavior that made it.
         /// </summary>
         private static void UseSerializerBehavior(object pFormatter, IOperationBehavior pBehavior)
         {
