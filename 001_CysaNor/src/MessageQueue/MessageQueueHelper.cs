@@ -74,7 +74,9 @@ namespace CysaNor.MessageQueue
             {
                 msmqMessageReceived = null;
                 msmqQueue = new System.Messaging.MessageQueue(this.NmQueue);
-                msmqEnumerator = msmqQueue.GetMessageEnumerator2();
+                // GetMessageEnumerator2 is not implemented in Mono's System.Messaging; the older
+                // call gives the same dynamic enumerator.
+                msmqEnumerator = msmqQueue.GetMessageEnumerator();
                 commitIt = false;
 
                 // The loop ends when the enumerator finds no further message; it does not wait for
@@ -158,8 +160,6 @@ namespace CysaNor.MessageQueue
             try
             {
                 msmqQueue = new System.Messaging.MessageQueue(NmQueue);
-                // Sending without a transaction drops the label, so only transactional sends carry
-                // pMessageLabel.
                 msmqQueue.Formatter = new XmlMessageFormatter();
 
                 if (this.IsTransactional)
@@ -169,7 +169,7 @@ namespace CysaNor.MessageQueue
                     msmqQueue.Send(pObject, pMessageLabel, msmqTransaction);
                 }
                 else
-                    msmqQueue.Send(pObject);
+                    msmqQueue.Send(pObject, pMessageLabel);
 
                 // The processor runs after the send but before the commit. Returning false aborts
                 // the transaction, so the message is never delivered. For non-transactional queues

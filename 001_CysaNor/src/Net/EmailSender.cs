@@ -17,14 +17,16 @@ namespace CysaNor.Net
         private static SmtpClient smtpClient = null;
         private static string from = "";
         private static SmtpClientType smtpClientType = SmtpClientType.Support;
+        private static SmtpClientType createdSmtpClientType = SmtpClientType.None;
 
         private static void CreateSmtpClient(SmtpClientType smtpClientType)
         {
-            // The client is configured only on the first call. Later calls reuse it whatever
-            // account type they pass, so the first type used fixes host, credentials and sender.
-            if (smtpClient == null)
+            // The client is configured on the first call and again whenever a call passes another
+            // account type, so each type sends with its own host, credentials and sender.
+            if (smtpClient == null || createdSmtpClientType != smtpClientType)
             {
                 smtpClient = new SmtpClient();
+                createdSmtpClientType = smtpClientType;
                 try
                 {
                     switch (smtpClientType)

@@ -87,9 +87,8 @@ namespace CysaNor.Net
             text.Append("\r\n\r\n");
 
             text.Append("Assembly: \t");
-            // TargetSite is null for an exception that was never thrown, and that makes this line
-            // throw; it also runs before the null check on pException below.
-            text.Append(pException.TargetSite.DeclaringType.Assembly.GetName().ToString());
+            // An exception that was never thrown has no TargetSite; the line is then left empty.
+            text.Append(pException?.TargetSite?.DeclaringType.Assembly.GetName().ToString());
             text.Append("\r\n");
 
             text.Append("Current Directory: \t");
@@ -132,9 +131,9 @@ namespace CysaNor.Net
                 }
 
                 text.Append("Services: \r\n");
-                ClientSection clientSection = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
-                // The unnamed default property of the client section holds the endpoint list; a
-                // config with no system.serviceModel/client section makes clientSection null here.
+                // Without a system.serviceModel/client section the list of services stays empty.
+                ClientSection clientSection = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection ?? new ClientSection();
+                // The unnamed default property of the client section holds the endpoint list.
                 ChannelEndpointElementCollection endpointCollection = clientSection.ElementInformation.Properties[string.Empty].Value as ChannelEndpointElementCollection;
 
                 foreach (ChannelEndpointElement endpointElement in endpointCollection)

@@ -95,16 +95,15 @@ namespace CysaNor.Util {
             request.ContentType = "application/x-www-form-urlencoded";
             // The length must be counted in UTF-8 bytes, not characters, to match the bytes
             // written below.
-            request.ContentLength = Encoding.UTF8.GetByteCount( baseRequest.ToString() );
+            request.ContentLength = Encoding.UTF8.GetByteCount( baseRequest.ToString().TrimStart( '?' ) );
 
             if( qtMillisecondsTimeOut.HasValue ) request.Timeout = qtMillisecondsTimeOut.Value;
             if( mustUseProxy ) request.Proxy = GetProxy();
 
             using( Stream post = request.GetRequestStream() ) {
                 UTF8Encoding encoding = new UTF8Encoding();
-                // Because the body starts with the "?" from AddItem, the first form key carries
-                // that prefix.
-                Byte[] bytes = encoding.GetBytes( baseRequest.ToString() );
+                // The form body is the query without the "?" that AddItem puts first.
+                Byte[] bytes = encoding.GetBytes( baseRequest.ToString().TrimStart( '?' ) );
                 post.Write( bytes, 0, bytes.Length );
             }
 
