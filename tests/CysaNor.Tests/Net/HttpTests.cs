@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -23,18 +21,9 @@ namespace CysaNor.Tests.Net
     {
         private readonly LoopbackHttpServer server = new LoopbackHttpServer();
 
-        /// <summary>
-        /// Mono's System.Web, once used (HttpUtility here), puts its own configuration system in
-        /// place of the application's; in the test host, which has no entry assembly, that one
-        /// finds no appSettings for any later test. Let the switch happen, then put a client
-        /// configuration system back.
-        /// </summary>
         static HttpTests()
         {
-            HttpUtility.UrlEncode(" ");
-            Type lClientSystem = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
-            typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new[] { Activator.CreateInstance(lClientSystem, true) });
+            ClientConfiguration.Keep();
         }
 
         public void Dispose()

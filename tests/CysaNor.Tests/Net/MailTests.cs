@@ -28,6 +28,11 @@ namespace CysaNor.Tests.Net
 
         private readonly string token = "net-" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
+        static MailTests()
+        {
+            ClientConfiguration.Keep();
+        }
+
         [Fact]
         public void EachSendFormReachesTheServerWithItsAccount()
         {

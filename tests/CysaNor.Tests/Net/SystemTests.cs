@@ -47,7 +47,7 @@ class RestartProgram
                 CompilerParameters lParameters = new CompilerParameters(new[] { lCysaNor, "System.Windows.Forms.dll" }, Path.Combine(lFolder, "restart.exe"));
                 lParameters.GenerateExecutable = true;
                 CompilerResults lResults = new CSharpCodeProvider().CompileAssemblyFromSource(lParameters, RestartProgram);
-                Assert.Empty(lResults.Errors.Cast<CompilerError>().Where(e => !e.IsWarning));
+                Assert.DoesNotContain(lResults.Errors.Cast<CompilerError>(), e => !e.IsWarning);
 
                 string lLog = Path.Combine(lFolder, "runs.txt");
                 using (Process lFirst = Process.Start(new ProcessStartInfo("mono", "restart.exe " + lLog + " second-arg")
