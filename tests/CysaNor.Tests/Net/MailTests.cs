@@ -162,7 +162,8 @@ namespace CysaNor.Tests.Net
 
     /// <summary>
     /// An application domain whose configuration file is the test settings with pSettings laid over,
-    /// the SMTP passwords encrypted at run time and, when asked, a system.serviceModel client section.
+    /// the SMTP passwords encrypted at run time and, when asked, its own system.serviceModel client section
+    /// in place of the test settings' one.
     /// </summary>
     internal sealed class MailDomain : IDisposable
     {
@@ -188,6 +189,7 @@ namespace CysaNor.Tests.Net
                 lAppSettings.Elements("add").Where(e => (string)e.Attribute("key") == lPair.Key).Remove();
                 lAppSettings.Add(new XElement("add", new XAttribute("key", lPair.Key), new XAttribute("value", lPair.Value)));
             }
+            lConfig.Root.Elements("system.serviceModel").Remove();
             if (pWithClientSection)
             {
                 lConfig.Root.Add(new XElement("system.serviceModel", new XElement("client",
