@@ -148,9 +148,9 @@ namespace CysaNor.Net
                 text.Append("Assemblies: \r\n");
                 foreach (Assembly a in assemblies)
                 {
-                    // Only assemblies whose full name starts with "Brivalor" are listed, with
-                    // version, file time and location.
-                    if (a.ToString().StartsWith("Brivalor"))
+                    // Only the library's own assemblies (full name starting with "CysaNor") are
+                    // listed, with version, file time and location.
+                    if (a.ToString().StartsWith("CysaNor"))
                     {
                         text.Append("* ");
                         text.Append(a.GetName().Name + ", ");

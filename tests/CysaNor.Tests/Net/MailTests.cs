@@ -92,6 +92,7 @@ namespace CysaNor.Tests.Net
             Assert.Matches("Stack Trace: \n\\s+at [^\n]*MailRunner.ThrowWrapped", lMail);
             Assert.Contains("Inner Exception: \nSystem.IO.FileNotFoundException: order file", lMail);
             Assert.Contains("Services: \n* " + EndpointAddress, lMail);
+            Assert.Matches("Assemblies: \n(\\* [^\n]*\n)*\\* CysaNor, ", lMail);
         }
 
         [Fact]
