@@ -217,6 +217,18 @@ namespace CysaNor.Tests.Deployer
         }
 
         [Fact]
+        public void FormApplicationFailsWhenItsLibraryIsMissing()
+        {
+            string lLibrary = Path.Combine(folder, "missing.dll");
+            FakeDeployView lView = new FakeDeployView();
+
+            Exception lException = Assert.Throws<Exception>(() => new DeployPresenter(lView, new CoreApplication { IdApplicationType = 3, DeApplicationPath = lLibrary, DeArguments = "7" }, 12, "ABC", 3, 45, false, "||", "", "", false).DeployApplication());
+
+            Assert.Equal("Arquivo não encontrado: " + lLibrary + ".", lException.Message);
+            Assert.Contains(lException.Message, lView.Errors.Single());
+        }
+
+        [Fact]
         public void BrowserApplicationOpensItsAddressWithTheUserCode()
         {
             CoreApplication lApplication = new CoreApplication { IdApplicationType = 2, DeApplicationPath = "http://127.0.0.1:9/app?user=<@CODE_USER>" };
