@@ -58,7 +58,6 @@ namespace CysaNor.UI.Desktop.Controls
         [Description("Texto do Button.")]
         [Localizable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        [Category("BRIVALOR")]
         [Browsable(true)]
         public override string Text
         {
@@ -67,7 +66,6 @@ namespace CysaNor.UI.Desktop.Controls
         }
 
         [Description("Se é negrito.")]
-        [Category("BRIVALOR")]
         public bool Bold
         {
             get { return btnUserControl.Font.Bold; }
@@ -82,7 +80,6 @@ namespace CysaNor.UI.Desktop.Controls
         }
 
         [Description("Espessura da borda do botão.")]
-        [Category("BRIVALOR")]
         public int BorderSize
         {
             // Drawn only when FlatStyle is Flat.
@@ -91,7 +88,6 @@ namespace CysaNor.UI.Desktop.Controls
         }
 
         [Description("Fonte do botão para setar via código.")]
-        [Category("BRIVALOR")]
         public Font ButtonFont
         {
             get { return btnUserControl.Font; }
@@ -99,7 +95,6 @@ namespace CysaNor.UI.Desktop.Controls
         }
 
         [Description("Estilo do flat.")]
-        [Category("BRIVALOR")]
         public FlatStyle FlatStyle
         {
             get { return btnUserControl.FlatStyle; }

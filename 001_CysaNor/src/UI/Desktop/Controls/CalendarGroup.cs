@@ -87,7 +87,6 @@ namespace CysaNor.UI.Desktop.Controls
         /// "Start;Finish" captions both pickers; a single value captions the start picker only.
         /// </summary>
         [Localizable(true)]
-        [Category("BRIVALOR")]
         [Description("Caption do label.")]
         public string Caption
         {
@@ -104,7 +103,6 @@ namespace CysaNor.UI.Desktop.Controls
         /// "start;finish" in the current culture's date and time format. Setting it reads the same
         /// form back; a part that is not a date leaves its picker unchanged.
         /// </summary>
-        [Category("BRIVALOR")]
         [Description("Datas selecionadas, no formato \"inicio;fim\".")]
         [Browsable(true)]
         public override string Text

@@ -60,7 +60,6 @@ namespace CysaNor.UI.Desktop.Controls
 
         #region Properties
         [Localizable(true)]
-        [Category("BRIVALOR")]
         [Description("Caption do label.")]
         public string Caption
         {
@@ -68,7 +67,6 @@ namespace CysaNor.UI.Desktop.Controls
             set { lblUserControl.Text = value; }
         }
 
-        [Category("BRIVALOR")]
         [Description("Cor da fonte do caption do componente.")]
         public Color FontCaptionColor
         {
@@ -76,7 +74,6 @@ namespace CysaNor.UI.Desktop.Controls
             set { lblUserControl.ForeColor = value; }
         }
 
-        [Category("BRIVALOR")]
         [Description("Data selecionada.")]
         public DateTime Value
         {
