@@ -23,7 +23,6 @@ namespace CysaNor.Tests.Net
 
         static HttpTests()
         {
-            ClientConfiguration.Keep();
         }
 
         public void Dispose()

@@ -30,7 +30,6 @@ namespace CysaNor.Tests.Net
 
         static MailTests()
         {
-            ClientConfiguration.Keep();
         }
 
         [Fact]
