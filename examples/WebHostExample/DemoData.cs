@@ -44,6 +44,14 @@ namespace WebHostExample
             lSubProject.NmForeignKeyDataValueField = "ID_SUB_PROJECT";
             lSubProject.MustFilterByIdProject = true;
             lList.Add(lSubProject);
+            Bind lRole = NewBind("ComboBox", "cmbIdRole", "Role.IdRole", "SelectedValue", DbType.Int32, "Role");
+            lRole.BindType = BindType.NestedObjectOneLevel;
+            lRole.IsForeignKey = true;
+            lRole.NmForeignKeyTable = "ROLE";
+            lRole.NmForeignKeyOrderBy = "NM_ROLE";
+            lRole.NmForeignKeyDataTextField = "NM_ROLE";
+            lRole.NmForeignKeyDataValueField = "ID_ROLE";
+            lList.Add(lRole);
             lList.Add(NewBind("CheckBox", "chkIsActive", "IsActive", "Checked", DbType.Boolean, "Active"));
             Bind lBirth = NewBind("Calendar", "cldDtBirth", "DtBirth", "Text", DbType.DateTime, "Birth");
             lBirth.NmColumn = "DT_BIRTH";
@@ -77,6 +85,7 @@ namespace WebHostExample
                 NmUser = "Bob",
                 DeEmail = "bob@example.org",
                 IdSubProject = 2,
+                Role = new Role { IdRole = 2, NmRole = "Agent" },
                 IsActive = true,
                 DtBirth = new DateTime(1990, 5, 17),
                 CodeUser = "U-001"

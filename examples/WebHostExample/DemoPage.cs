@@ -38,12 +38,15 @@ namespace WebHostExample
             "txtName.Text", "txtCity.Text", "txtIds.SelectedValues", "cmbKind.SelectedValue", "cmbKind.SelectedText",
             "lstTags.SelectedValues", "lstTags.SelectedTexts", "lstTags.SelectedText", "cldDay.Text", "cldRange.Text",
             "chkAgree.Checked", "rdbYes.Checked", "lblNote.Text",
-            "txtNmUser.Text", "txtDeEmail.Text", "cmbIdSubProject.SelectedValue", "chkIsActive.Checked", "cldDtBirth.Text",
+            "txtNmUser.Text", "txtDeEmail.Text", "cmbIdSubProject.SelectedValue", "cmbIdRole.SelectedValue", "chkIsActive.Checked", "cldDtBirth.Text",
             "lblCodeUser.Text", "lstRoles.SelectedValues", "cldPeriod.Text", "rdbMain.Checked"
         };
 
         private readonly BindList bindList = DemoData.UserBindList();
         private readonly List<string> report = new List<string>();
+
+        /// <summary>The control events raised by this request's postback, in order.</summary>
+        private readonly List<string> events = new List<string>();
 
         protected override void OnInit(EventArgs e)
         {
@@ -51,6 +54,9 @@ namespace WebHostExample
             // Built on every request, the same way, so their posted values come back to them.
             foreach (Bind lBind in bindList)
                 phBound.Controls.Add((Control)DemoData.GetControl(lBind));
+            txtName.TextChanged += delegate { events.Add("txtName.TextChanged"); };
+            cldDay.SelectionChanged += delegate { events.Add("cldDay.SelectionChanged"); };
+            cldRange.SelectionChanged += delegate { events.Add("cldRange.SelectionChanged"); };
         }
 
         protected override void OnLoad(EventArgs e)
@@ -73,7 +79,8 @@ namespace WebHostExample
             User lUser = new User();
             new DataBindObjectWeb(bindList, this).DataBindObjectByControls(lUser);
             report.Add("user=" + lUser.NmUser + "|" + lUser.DeEmail + "|" + lUser.IdSubProject + "|" + lUser.IsActive + "|"
-                + (lUser.DtBirth.HasValue ? lUser.DtBirth.Value.ToString("yyyy-MM-dd") : "null"));
+                + (lUser.DtBirth.HasValue ? lUser.DtBirth.Value.ToString("yyyy-MM-dd") : "null") + "|"
+                + (lUser.Role == null ? "null" : lUser.Role.IdRole + " " + lUser.Role.NmRole));
 
             BindList lFilters = DemoData.FilterBindList();
             new DataBindObjectWeb(lFilters, this).DataBindBindListByControls();
@@ -102,6 +109,7 @@ namespace WebHostExample
             base.OnPreRender(e);
             foreach (string lPath in reportPaths)
                 report.Add(lPath + "=" + UIHelper.GetPropertyValueFromControl(this, lPath));
+            report.Add("events=" + string.Join(",", events));
             report.Add("FindControl.txtName=" + (FindControl("txtName") != null));
             report.Add("GetControlByID.cmbIdSubProject=" + UIHelper.GetControlByID(Form, "cmbIdSubProject"));
             User lUser = DemoAppManager.Instance.User;

@@ -77,10 +77,10 @@ namespace DevExpress.Web.ASPxEditors
             return true;
         }
 
-        bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+        /// <summary>Takes the posted value; true when a changed-value event is due.</summary>
+        protected virtual bool LoadPostedText(string posted)
         {
-            string posted = postCollection[postDataKey];
-            if (posted == null || posted == Text || !AcceptsPostedText(posted))
+            if (posted == Text || !AcceptsPostedText(posted))
             {
                 return false;
             }
@@ -88,8 +88,20 @@ namespace DevExpress.Web.ASPxEditors
             return true;
         }
 
+        /// <summary>Raises the editor's changed-value event after the postback data was loaded.</summary>
+        protected virtual void RaisePostDataChangedEvent()
+        {
+        }
+
+        bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+        {
+            string posted = postCollection[postDataKey];
+            return posted != null && LoadPostedText(posted);
+        }
+
         void IPostBackDataHandler.RaisePostDataChangedEvent()
         {
+            RaisePostDataChangedEvent();
         }
     }
 
@@ -153,6 +165,23 @@ namespace DevExpress.Web.ASPxEditors
                 return true;
             }
             return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out date);
+        }
+
+        /// <summary>Raised when a posted value changes the date.</summary>
+        public event EventHandler DateChanged;
+
+        protected override bool LoadPostedText(string posted)
+        {
+            DateTime before = Date;
+            return base.LoadPostedText(posted) && Date != before;
+        }
+
+        protected override void RaisePostDataChangedEvent()
+        {
+            if (DateChanged != null)
+            {
+                DateChanged(this, EventArgs.Empty);
+            }
         }
 
         protected override bool AcceptsPostedText(string text)

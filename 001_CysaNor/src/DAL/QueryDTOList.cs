@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CysaNor.DAL.Provider;
 using System.Text;
@@ -101,7 +102,7 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                             }
 
                             whereClause.AppendLine(queryDTO.Name + " = " + valueString);
@@ -120,7 +121,7 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                                 valueString = valueString.Replace(",", ".");
                             }
 
@@ -140,7 +141,7 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                                 valueString = valueString.Replace(",", ".");
                             }
 
@@ -187,8 +188,8 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueStartString = queryDTO.ValueStart.ToString();
-                                valueFinishString = queryDTO.ValueFinish.ToString();
+                                valueStartString = Convert.ToString(queryDTO.ValueStart, CultureInfo.InvariantCulture);
+                                valueFinishString = Convert.ToString(queryDTO.ValueFinish, CultureInfo.InvariantCulture);
                             }
 
                             whereClause.AppendLine(queryDTO.Name + " BETWEEN " + valueStartString + " AND " + valueFinishString);
@@ -209,8 +210,8 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueStartString = queryDTO.ValueStart.ToString();
-                                valueFinishString = queryDTO.ValueFinish.ToString();
+                                valueStartString = Convert.ToString(queryDTO.ValueStart, CultureInfo.InvariantCulture);
+                                valueFinishString = Convert.ToString(queryDTO.ValueFinish, CultureInfo.InvariantCulture);
                             }
 
                             whereClause.AppendLine(queryDTO.Name + " NOT BETWEEN " + valueStartString + " AND " + valueFinishString);
@@ -233,11 +234,11 @@ namespace CysaNor.DAL
                             {
                                 queryDTO.FieldStart = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldStart);
                                 queryDTO.FieldFinish = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldFinish);                                 
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                             }
                             else 
                             {
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                                 valueString = valueString.Replace(",", ".");
                             }
 
@@ -251,7 +252,7 @@ namespace CysaNor.DAL
                             }
                             else
                             {
-                                valueString = queryDTO.Value.ToString();
+                                valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                             }
 
                             whereClause.AppendLine(queryDTO.Name + " <> " + valueString);

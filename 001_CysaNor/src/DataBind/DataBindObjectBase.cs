@@ -316,9 +316,10 @@ namespace CysaNor.DataBind
 						PropertyInfo piChaveFKProp = BindUtil.GetProperty(objFK, this.nmObjectNestedProperty);
 						piChaveFKProp.SetValue(objFK, vlKey, null);
 
-						// propertyControl is replaced with Text to read the selected entry's
-						// caption; the next bind resets it in InitializeBind.
-						this.propertyControl = this.currentControl.GetType().GetProperty("Text");
+						// propertyControl is replaced with Text (SelectedText on the web ComboBox,
+						// which has no Text) to read the selected entry's caption; the next bind
+						// resets it in InitializeBind.
+						this.propertyControl = this.currentControl.GetType().GetProperty("Text") ?? this.currentControl.GetType().GetProperty("SelectedText");
 						
 						dsFagValue = this.propertyControl.GetValue(this.currentControl, null).ToString();
 						

@@ -140,6 +140,7 @@ namespace CysaNor.Tests.Core
                     Assert.False(((CheckBox)lForm.Controls["chkIsActive"]).Checked);
                     Assert.Equal("Ativo", lForm.GetText("cmbIdUserType"));
 
+                    ((ComboBox)lForm.Controls["cmbIdUserType"]).SelectedValue = "2";
                     lPresenter.Clear(lBindList);
                     Assert.Equal("", lForm.GetText("txtNmUser"));
                     Assert.False(((CheckBox)lForm.Controls["chkIsActive"]).Checked);

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Text.RegularExpressions;
+using System.Threading;
 using CysaNor.DAL;
 using CysaNor.DAL.Provider;
 using Xunit;
@@ -39,6 +41,25 @@ namespace CysaNor.Tests.Dal
             Assert.Equal(Flat("Where NM_X = 'O''Neil' And DT_X BETWEEN " + pDateText + " AND " + pDateText +
                               " Or '14:00:00' BETWEEN " + pTimeFieldText + " AND " + pTimeFieldText.Replace("HR_START", "HR_FINISH") + " And ID_X NOT IN (1,2)"),
                          Flat(lList.GetSQLFilter()));
+        }
+
+        [Fact]
+        public void NumbersInFilterTextTakeADotInTheBusinessLayersCulture()
+        {
+            // BizCommonBase sets pt-BR (decimal comma) on the thread of every business call.
+            CultureInfo lCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                QueryDTOList lList = new QueryDTOList { DataProvider = new MySQLDataProvider(), SqlOperator = SqlOperator.Where };
+                lList.Add(new QueryDTO("VL_LIMITE", 1500.5m, 2500.75m, QueryType.BetweenValues) { DbType = DbType.Decimal });
+                lList.Add(new QueryDTO("VL_TAXA", 10.25m, QueryType.Equal, DbType.Decimal));
+                Assert.Equal("Where VL_LIMITE BETWEEN 1500.5 AND 2500.75 And VL_TAXA = 10.25", Flat(lList.GetSQLFilter()));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = lCulture;
+            }
         }
 
         [Theory]

@@ -321,7 +321,7 @@ namespace CysaNor.Tests.Desktop
             D.TextBox lKept = new D.TextBox { Name = "txtKept", Text = "X", PreventChangeEnableOnRecursiveMode = true, Top = 40 };
             D.CheckBox lActive = new D.CheckBox { Name = "chkActive", Checked = true, Top = 80 };
             D.ComboBox lCity = new D.ComboBox { Name = "cmbCity" };
-            UIHelper.BindComboBox(lCity, Ui.Table(new[] { "ID_CITY", "NM_CITY" }, new object[] { 1, "RECIFE" }), "ID_CITY", "NM_CITY");
+            UIHelper.BindComboBox(lCity, Ui.Table(new[] { "ID_CITY", "NM_CITY" }, new object[] { 1, "RECIFE" }, new object[] { 2, "NATAL" }, new object[] { 3, "SALVADOR" }), "ID_CITY", "NM_CITY");
             lPanel.Controls.Add(lName);
             lPanel.Controls.Add(lKept);
             lNested.Controls.Add(lActive);
@@ -329,11 +329,18 @@ namespace CysaNor.Tests.Desktop
             lPanel.Controls.Add(lNested);
             using (Ui.Show(lPanel))
             {
-                lCity.SelectedIndex = 0;
+                lCity.SelectedIndex = 2;
                 UIHelper.ClearControls(lPanel);
                 Assert.Equal("", lName.Text);
                 Assert.False(lActive.Checked);
                 Assert.Equal(-1, lCity.SelectedIndex);
+                // The combo's own clearing paths leave nothing selected either (Mono re-selects the first item otherwise).
+                foreach (Action<D.ComboBox> lClear in new Action<D.ComboBox>[] { c => c.SelectedValue = null, c => c.SelectedValue = 99, c => c.Text = "" })
+                {
+                    lCity.SelectedIndex = 2;
+                    lClear(lCity);
+                    Assert.Equal(-1, lCity.SelectedIndex);
+                }
 
                 UIHelper.EnableControls(lPanel, false);
                 Assert.False(lName.Enabled);

@@ -104,6 +104,30 @@ namespace CysaNor.Tests.Web
         }
 
         [Fact]
+        public void PostedTextAndDateChangesRaiseThePageEvents()
+        {
+            string lHtml = Post(host.Get(Page), f =>
+            {
+                f.Check("cldDay$Chk_cldDay$checkBox");
+                f.Check("cldRange$Chk_cldRange");
+                f.Set("__EVENTTARGET", "cldDay$Chk_cldDay$checkBox");
+            });
+            Assert.Equal("", Report(lHtml)["events"]);
+
+            lHtml = Post(lHtml, f =>
+            {
+                f.Set("txtName$textBox", "Harbor Lights");
+                f.Set("cldDay$calendar", "2/29/2024");
+                f.Set("cldRange$cldDtStart", "3/1/2024 00:00:00");
+                f.Set("cldRange$cldDtFinish", "3/15/2024 23:59:59");
+            });
+            Assert.Equal(new[] { "cldDay.SelectionChanged", "cldRange.SelectionChanged", "cldRange.SelectionChanged", "txtName.TextChanged" },
+                Report(lHtml)["events"].Split(',').OrderBy(e => e));
+
+            Assert.Equal("", Report(Post(lHtml, f => { }))["events"]);
+        }
+
+        [Fact]
         public void ListBoxFilterScriptReadsItsCheckBoxAndNothingSelectedGivesEmptyTexts()
         {
             string lHtml = host.Get(Page);
@@ -125,6 +149,7 @@ namespace CysaNor.Tests.Web
             Assert.Equal("Bob", lReport["txtNmUser.Text"]);
             Assert.Equal("bob@example.org", lReport["txtDeEmail.Text"]);
             Assert.Equal("2", lReport["cmbIdSubProject.SelectedValue"]);
+            Assert.Equal("2", lReport["cmbIdRole.SelectedValue"]);
             Assert.Equal("True", lReport["chkIsActive.Checked"]);
             Assert.Equal("5/17/1990", lReport["cldDtBirth.Text"]);
             Assert.Equal("U-001", lReport["lblCodeUser.Text"]);
@@ -135,13 +160,14 @@ namespace CysaNor.Tests.Web
             {
                 f.Set("txtNmUser$textBox", "Carol");
                 f.Set("cmbIdSubProject$comboBox", "3");
+                f.Set("cmbIdRole$comboBox", "3");
                 f.Uncheck("chkIsActive$checkBox");
                 f.Set("cldDtBirth$calendar", "1/2/2000");
                 f.Check("lstTags$Chk_lstTags");
                 f.Set("lstTags$Lst_lstTags", "1", "3");
                 f.Click("btnSave$button", "Save");
             }));
-            Assert.Equal("Carol|bob@example.org|3|False|2000-01-02", lReport["user"]);
+            Assert.Equal("Carol|bob@example.org|3|False|2000-01-02|3 Viewer", lReport["user"]);
             Assert.Equal("(1,3)|Red,Blue", lReport["filter.lstTags"]);
             Assert.Equal("-1|-", lReport["filter.cmbKind"]);
             Assert.Equal("-1|-1", lReport["filter.txtCity"]);

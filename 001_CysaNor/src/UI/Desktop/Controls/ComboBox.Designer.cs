@@ -27,7 +27,7 @@ namespace CysaNor.UI.Desktop.Controls
 
         private void InitializeComponent()
         {
-            this.cmbUserControl = new System.Windows.Forms.ComboBox();
+            this.cmbUserControl = new InnerComboBox();
             this.lblUserControl = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 

@@ -763,5 +763,24 @@ namespace CysaNor.UI.Desktop.Controls
             cmbUserControl.DropDownWidth = width;            
         }
         #endregion "Events"
+
+        /// <summary>
+        /// The inner combo. Under Mono a data-bound combo on another item moves to its first item
+        /// after a single SelectedIndex = -1, which is also what a SelectedValue matching no key
+        /// assigns; assigning -1 again leaves nothing selected, as on .NET.
+        /// </summary>
+        private class InnerComboBox : System.Windows.Forms.ComboBox
+        {
+            public override int SelectedIndex
+            {
+                get { return base.SelectedIndex; }
+                set
+                {
+                    base.SelectedIndex = value;
+                    if (value == -1)
+                        base.SelectedIndex = -1;
+                }
+            }
+        }
     }
 }

@@ -184,6 +184,7 @@ namespace CysaNor.UI.Web.Controls
 			lblComposite.Text = "...";			
 			cldComposite = new ASPxDateEdit();
 			cldComposite.ID = "calendar";
+			cldComposite.DateChanged += new System.EventHandler(this.calComposite_SelectionChanged);
 
 			cldComposite.EditFormat = EditFormat.Custom;
 

@@ -208,10 +208,12 @@ namespace CysaNor.UI.Web.Controls
 
             this.cldCompositeDtStart = new ASPxDateEdit();
             this.cldCompositeDtStart.ID = "cldDtStart";
+            this.cldCompositeDtStart.DateChanged += new EventHandler(calComposite_SelectionChanged);
             this.cldCompositeDtStart.EditFormat = DevExpress.Web.ASPxEditors.EditFormat.Custom;
 
             this.cldCompositeDtFinish = new ASPxDateEdit();
             this.cldCompositeDtFinish.ID = "cldDtFinish";
+            this.cldCompositeDtFinish.DateChanged += new EventHandler(calComposite_SelectionChanged);
             this.cldCompositeDtFinish.EditFormat = DevExpress.Web.ASPxEditors.EditFormat.Custom;
 
             this.chkExtraCheckbox = new System.Web.UI.WebControls.CheckBox();
@@ -459,8 +461,7 @@ namespace CysaNor.UI.Web.Controls
 
 
         /// <summary>
-        /// Nothing in this class attaches this handler, so SelectionChanged is raised only if other
-        /// code wires it up.
+        /// Attached to both date editors: a postback that changes either date raises SelectionChanged.
         /// </summary>
         private void calComposite_SelectionChanged(object sender, EventArgs e)
         {

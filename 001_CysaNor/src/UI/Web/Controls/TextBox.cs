@@ -549,8 +549,7 @@ namespace CysaNor.UI.Web.Controls
 
 
         /// <summary>
-        /// TextChanged is declared and can be raised here, but the inner input's handler is empty,
-        /// so nothing shown raises it.
+        /// Raised when a postback changes the inner input's text.
         /// </summary>
         protected virtual void OnTextChanged(EventArgs e)
         {
@@ -568,7 +567,7 @@ namespace CysaNor.UI.Web.Controls
 
         private void txtComposite_TextChanged(object sender, EventArgs e)
         {
-          
+            OnTextChanged(e);
         }
 
         #endregion
