@@ -473,14 +473,18 @@ namespace CysaNor.Audio.Forms
                 deFileSplitedList.Add(deFileSplited);
             }
 
+            int folderIndex = (deFileSplitedList.Count > 4) ? deFileSplitedList.Count - 2 : deFileSplitedList.Count - 1;
+
             if (pIsPending)
             {
-                pUri = pUri.Replace(deFileSplitedList[deFileSplitedList.Count - 2], "copy_pending/" + deFileSplitedList[deFileSplitedList.Count - 2]);
+                deFileSplitedList[folderIndex] = "copy_pending/" + deFileSplitedList[folderIndex];
             }
             else
             {
-                pUri = pUri.Replace(deFileSplitedList[deFileSplitedList.Count - 2], "copy_success/" + deFileSplitedList[deFileSplitedList.Count - 2]);
+                deFileSplitedList[folderIndex] = "copy_success/" + deFileSplitedList[folderIndex];
             }
+
+            pUri = string.Join("/", deFileSplitedList.ToArray());
 
             return pUri;
         }
