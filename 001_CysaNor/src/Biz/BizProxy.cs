@@ -22,9 +22,10 @@ namespace CysaNor.Biz
 
             if (pEnvironmentDTO.MustUseRemoteBiz)
             {
-                channelFactory = new ChannelFactory<T>(pEnvironmentDTO.NmRemoteBizAppConfigKey);
+                ChannelFactory<T> localFactory = new ChannelFactory<T>(pEnvironmentDTO.NmRemoteBizAppConfigKey);
+                channelFactory = localFactory;
 
-                IClientChannel proxy = (IClientChannel)channelFactory.CreateChannel();
+                IClientChannel proxy = (IClientChannel)localFactory.CreateChannel();
                 bool success = false;
                 try
                 {
