@@ -17,6 +17,8 @@ namespace CysaNor.DAL
         /// </summary>
         private static System.Collections.Generic.Dictionary<string, ISessionFactory> sessionFactories = new Dictionary<string, ISessionFactory>();
 
+        private static readonly object sessionFactoriesLock = new object();
+
         public static ISessionFactory GetSessionFactory(string pDeConnectionStringProject)
         {
             return GetSessionFactory(pDeConnectionStringProject, true);
@@ -29,14 +31,18 @@ namespace CysaNor.DAL
             // A factory is built only on the first request for a descriptor.
             // pMustUseAssembliesForMapping has effect only then; later calls get the cached
             // factory whatever flag they pass.
-            if (!sessionFactories.ContainsKey(pDeConnectionStringProject))
+            ISessionFactory sessionFactory;
+            lock (sessionFactoriesLock)
             {
-                // If creation throws, nothing is added, so the next call for the same descriptor
-                // tries again.
-                sessionFactories.Add(pDeConnectionStringProject, CreateSessionFactory(pDeConnectionStringProject, pMustUseAssembliesForMapping));
-            }           
+                if (!sessionFactories.ContainsKey(pDeConnectionStringProject))
+                {
+                    // If creation throws, nothing is added, so the next call for the same descriptor
+                    // tries again.
+                    sessionFactories.Add(pDeConnectionStringProject, CreateSessionFactory(pDeConnectionStringProject, pMustUseAssembliesForMapping));
+                }           
 
-            ISessionFactory sessionFactory = sessionFactories[pDeConnectionStringProject];
+                sessionFactory = sessionFactories[pDeConnectionStringProject];
+            }
 
             if (sessionFactory == null)
             {
