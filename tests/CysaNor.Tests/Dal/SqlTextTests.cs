@@ -99,9 +99,11 @@ namespace CysaNor.Tests.Dal
             }
             lColumns.Rows.Add("ID_TOOL", "int", "0", "0", "1");
             lColumns.Rows.Add("NM_TOOL", "varchar", "50", "1", "0");
+            lColumns.Rows.Add("DE_NOTE", "nvarchar", "-1", "1", "0");
 
-            Assert.Equal("CREATE TABLE dbo.[TOOL] ( [ID_TOOL] int NOT NULL IDENTITY, [NM_TOOL] varchar (50), )", Flat(lProvider.GetCreateTableString("TOOL", lColumns, false)));
+            Assert.Equal("CREATE TABLE dbo.[TOOL] ( [ID_TOOL] int NOT NULL IDENTITY, [NM_TOOL] varchar (50), [DE_NOTE] nvarchar (max), )", Flat(lProvider.GetCreateTableString("TOOL", lColumns, false)));
             Assert.Equal("ALTER TABLE dbo.[TOOL] ADD [NM_TOOL] varchar (50) ;", Flat(lProvider.GetCreateColumnString("TOOL", lColumns.Rows[1], false)));
+            Assert.Equal("ALTER TABLE dbo.[TOOL] ALTER COLUMN [DE_NOTE] nvarchar (max) ;", Flat(lProvider.GetAlterColumnString("TOOL", lColumns.Rows[2], false)));
             Assert.Equal("ALTER TABLE dbo.[TOOL] ALTER COLUMN [ID_TOOL] int NOT NULL ;", Flat(lProvider.GetAlterColumnString("TOOL", lColumns.Rows[0], false)));
             Assert.Equal("DROP VIEW VW_TOOL GO", Flat(lProvider.GetDropObjectString("VW_TOOL", "V", true)));
             Assert.Throws<System.Exception>(() => lProvider.GetDropObjectString("TOOL", "U", false));
@@ -115,9 +117,9 @@ namespace CysaNor.Tests.Dal
             lRows.Columns.Add("ACTION_ON_DB", typeof(string));
             lRows.Rows.Add(7, "O'Neil", new DateTime(2024, 3, 5, 14, 7, 9), true, null, "I");
 
-            Assert.Equal("INSERT INTO [TOOL] ( ID_TOOL, NM_TOOL, DT_TOOL, IS_ACTIVE, DE_OBS ) VALUES ( '7','O''Neil','2024-03-05 14:07:09',1,NULL )", Flat(lProvider.GetInsertDataString("TOOL", lRows.Rows[0], false)));
+            Assert.Equal("INSERT INTO [TOOL] ( ID_TOOL, NM_TOOL, DT_TOOL, IS_ACTIVE, DE_OBS ) VALUES ( '7','O''Neil', convert(datetime,'2024-03-05 14:07:09', 121 ) ,1,NULL )", Flat(lProvider.GetInsertDataString("TOOL", lRows.Rows[0], false)));
             lRows.Rows[0]["DE_OBS"] = "NOT_UPDATE";
-            Assert.Equal("UPDATE [TOOL] SET NM_TOOL = 'O''Neil',DT_TOOL = '2024-03-05 14:07:09',IS_ACTIVE = 1 WHERE ID_TOOL = '7'", Flat(lProvider.GetUpdateDataString("TOOL", lRows.Rows[0], false)));
+            Assert.Equal("UPDATE [TOOL] SET NM_TOOL = 'O''Neil',DT_TOOL = convert(datetime,'2024-03-05 14:07:09', 121 ) ,IS_ACTIVE = 1 WHERE ID_TOOL = '7'", Flat(lProvider.GetUpdateDataString("TOOL", lRows.Rows[0], false)));
         }
     }
 }

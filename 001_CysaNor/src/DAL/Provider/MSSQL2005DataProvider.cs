@@ -166,8 +166,8 @@ namespace CysaNor.DAL.Provider
             // Closing brackets are doubled so a name containing "]" stays inside the bracketed
             // identifier; a null name gives "sp_helptext []".
             pDbCommand.CommandText = String.Format("sp_helptext [{0}]", pNmObject == null ? null : pNmObject.Replace("]", "]]"));
-            // The reader is never closed here, so the connection stays busy with it until it is
-            // disposed elsewhere.
+            // The reader is closed once its rows are read, so the connection is free for the next
+            // command.
             IDataReader varDataReader = pDbCommand.ExecuteReader();
             while (varDataReader.Read())
             {
@@ -175,6 +175,7 @@ namespace CysaNor.DAL.Provider
                 // their own line breaks, so the rows are joined with nothing added between them.
                 varBufferQueryCreate.Append(varDataReader.GetString(0));
             }
+            varDataReader.Close();
             //// não remover isso
             return varBufferQueryCreate.ToString().Trim().Replace("[dbo].[" + pNmObject + "]", pNmObject).Replace("dbo." + pNmObject, pNmObject);
         }
@@ -342,11 +343,14 @@ namespace CysaNor.DAL.Provider
             foreach (DataRow varDataRow in pDataTable.Rows)
             {
                 varBuffer.Append("[" + varDataRow["NM_COLUMN"].ToString() + "] " + varDataRow["NM_COLUMN_TYPE"].ToString());
-                // A length of 0 means no length suffix; -1 (max) also fails the > 0 test, so it
-                // gets no suffix.
+                // A length of 0 means no length suffix; -1 marks a (max) column.
                 if (varDataRow["NU_MAX_LENGTH"].ToInt() > 0)
                 {
                     varBuffer.Append(" (" + varDataRow["NU_MAX_LENGTH"].ToString() + ")");
+                }
+                else if (varDataRow["NU_MAX_LENGTH"].ToInt() == -1 && !varDataRow["NM_COLUMN_TYPE"].ToString().Equals("xml", StringComparison.OrdinalIgnoreCase))
+                {
+                    varBuffer.Append(" (max)");
                 }
                 if (varDataRow["IS_NULLABLE"].ToInt() == 0)
                 {
@@ -401,7 +405,7 @@ namespace CysaNor.DAL.Provider
             varBuffer.AppendLine(" AND REF_CONST.UNIQUE_CONSTRAINT_NAME = PK.CONSTRAINT_NAME ");
             varBuffer.AppendLine(" AND PK.CONSTRAINT_TYPE = 'PRIMARY KEY' ");
             varBuffer.AppendLine(" INNER JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE FK_COLS ON REF_CONST.CONSTRAINT_NAME = FK_COLS.CONSTRAINT_NAME ");
-            varBuffer.AppendLine(" INNER JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE PK_COLS ON PK.CONSTRAINT_NAME = PK_COLS.CONSTRAINT_NAME ");
+            varBuffer.AppendLine(" INNER JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE PK_COLS ON PK.CONSTRAINT_NAME = PK_COLS.CONSTRAINT_NAME AND FK_COLS.ORDINAL_POSITION = PK_COLS.ORDINAL_POSITION ");
             varBuffer.AppendLine(" WHERE ");
             varBuffer.AppendLine(" FK.TABLE_NAME = '" + this.EscapeQuote(pNmObject) + "'");
             return varBuffer.ToString();
@@ -417,6 +421,10 @@ namespace CysaNor.DAL.Provider
             if (pDataRow["NU_MAX_LENGTH"].ToInt() > 0)
             {
                 varBuffer.Append("(" + pDataRow["NU_MAX_LENGTH"].ToString() + ")  ");
+            }
+            else if (pDataRow["NU_MAX_LENGTH"].ToInt() == -1 && !pDataRow["NM_COLUMN_TYPE"].ToString().Equals("xml", StringComparison.OrdinalIgnoreCase))
+            {
+                varBuffer.Append("(max)  ");
             }
 
             if (pDataRow["IS_NULLABLE"].ToInt() == 0)
@@ -437,6 +445,10 @@ namespace CysaNor.DAL.Provider
             if (pDataRow["NU_MAX_LENGTH"].ToInt() > 0)
             {
                 varBuffer.Append("(" + pDataRow["NU_MAX_LENGTH"].ToString() + ")  ");
+            }
+            else if (pDataRow["NU_MAX_LENGTH"].ToInt() == -1 && !pDataRow["NM_COLUMN_TYPE"].ToString().Equals("xml", StringComparison.OrdinalIgnoreCase))
+            {
+                varBuffer.Append("(max)  ");
             }
 
             if (pDataRow["IS_NULLABLE"].ToInt() == 0)
@@ -480,6 +492,7 @@ namespace CysaNor.DAL.Provider
         public String GetAlterPrimaryKeyString(String pNmObject, DataRow pDataRow, Boolean pIsToSaveFile)
         {
             StringBuilder varBuffer = new StringBuilder();
+            varBuffer.AppendLine("ALTER TABLE dbo.[" + pNmObject + "] DROP CONSTRAINT " + pDataRow["NM_PRIMARY_KEY"].ToString() + "; ");
             varBuffer.Append("ALTER TABLE dbo.[" + pNmObject + "] ADD CONSTRAINT " + pDataRow["NM_PRIMARY_KEY"].ToString() + " ");
             varBuffer.AppendLine("PRIMARY KEY ([" + pDataRow["NM_COLUMN_PRIMARY_KEY"].ToString() + "]); ");
             return varBuffer.ToString();
@@ -561,7 +574,7 @@ namespace CysaNor.DAL.Provider
             if (pValue == DBNull.Value) return "NULL";
             // Checked before the boolean tests, so an empty value becomes '' and never 0 or 1.
             if (pValue.IsEmpty()) return "''";
-            if (pValue is System.DateTime) return "'" + pValue.ToDateTime().ToString("yyyy-MM-dd HH:mm:ss") + "'";
+            if (pValue is System.DateTime) return this.GetDateTimeString(pValue.ToDateTime());
             // This compares the text of the value, so the strings "true" and "false" in any letter
             // case become 1 and 0 just as booleans do.
             if (pValue.ToString().ToLower() == "false") return "0";
