@@ -218,12 +218,14 @@ namespace CysaNor.DAL.Provider
             nmObjectParameter.Value = (object)pNmObject ?? DBNull.Value;
             pDbCommand.Parameters.Add(nmObjectParameter);
 
-            IDataReader drText = pDbCommand.ExecuteReader();
-            // All matching rows are concatenated in reader order, so an object name shared by
-            // several object types returns all their DDL together.
-            while (drText.Read())
+            using (IDataReader drText = pDbCommand.ExecuteReader())
             {
-                deSourceCommand.Append(drText.GetString(0));
+                // All matching rows are concatenated in reader order, so an object name shared by
+                // several object types returns all their DDL together.
+                while (drText.Read())
+                {
+                    deSourceCommand.Append(drText.GetString(0));
+                }
             }
 
             return deSourceCommand.ToString();
