@@ -80,12 +80,12 @@ namespace CysaNor.DAL
                                     parameter.Value = Convert.ToInt32(bind.VlProperty);
                                     break;
                                 default:
-                                    parameter.Value = bind.VlProperty;
+                                    parameter.Value = bind.VlProperty ?? DBNull.Value;
                                     break;
                             }
 
                             columnNames.Append(bind.NmColumn + ",");
-                            columnValues.Append(":P_" + bind.NmColumn + ",");
+                            columnValues.Append(this.dataprovider.DePrefixParameter + bind.NmColumn + ",");
 
                         }
 
@@ -252,7 +252,7 @@ namespace CysaNor.DAL
                 {
                     if (!bind.IsReadOnly)
                     {
-                        if (!pIsBatch || (pIsBatch && (bind.VlProperty != null && !string.IsNullOrEmpty(bind.VlProperty.ToString()) && bind.VlProperty.ToString() != "-1")))
+                        if (!pIsBatch || bind.IsAutoIncrement || (pIsBatch && (bind.VlProperty != null && !string.IsNullOrEmpty(bind.VlProperty.ToString()) && bind.VlProperty.ToString() != "-1")))
                         {
                             IDataParameter parameter = cmd.CreateParameter();
                             parameter.ParameterName = "P_" + bind.NmColumn;
@@ -503,7 +503,14 @@ namespace CysaNor.DAL
                                             parameter.Value = Convert.ToBoolean(bind.VlProperty);
                                             break;
                                         case DbType.DateTime:
+                                        case DbType.Date:
                                             parameter.Value = Convert.ToDateTime(bind.VlProperty);
+                                            break;
+                                        case DbType.Int64:
+                                            parameter.Value = Convert.ToInt64(bind.VlProperty);
+                                            break;
+                                        case DbType.Decimal:
+                                            parameter.Value = Convert.ToDecimal(bind.VlProperty);
                                             break;
                                         case DbType.AnsiString:
                                             parameter.Value = bind.VlProperty.ToString().ToUpper() + "%";

@@ -81,6 +81,16 @@ namespace CysaNor.Tests.Dal
             Assert.Equal("updated", lTable.Rows[0]["DE_OBS"]);
             Assert.Equal(lId, Convert.ToInt64(lTable.Rows[0]["ID_APPLICATION"]));
 
+            // A batch update changes the listed rows; an unset key list ("-1") changes none.
+            BindList lBatch = new BindList();
+            lBatch.AddBindWithValuesAutoIncrement("ID_APPLICATION", "-1", DbType.Int16);
+            lBatch.AddBindWithValue("DE_OBS", "batch", DbType.String);
+            lBuilder.CreateUpdateCommand(lBatch, "APPLICATION", true);
+            Assert.Equal("updated", lBuilder.CreateSelectCommand(lFilter, "APPLICATION", null).Tables[0].Rows[0]["DE_OBS"]);
+            lBatch.GetBindByNmColumn("ID_APPLICATION").VlProperty = "(" + lId + ")";
+            lBuilder.CreateUpdateCommand(lBatch, "APPLICATION", true);
+            Assert.Equal("batch", lBuilder.CreateSelectCommand(lFilter, "APPLICATION", null).Tables[0].Rows[0]["DE_OBS"]);
+
             BindList lLog = new BindList();
             lLog.AddBindWithValue("ID_MAILING", 1, DbType.Int32);
             lLog.AddBindWithValue("DE_LOG_MESSAGE", lName, DbType.String);
