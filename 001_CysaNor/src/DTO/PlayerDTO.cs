@@ -65,7 +65,7 @@ namespace CysaNor.DTO {
         }
 
         [DataMember()]
-        public string DeFilePath { get { return deFilePath; } }
+        public string DeFilePath { get { return deFilePath; } private set { deFilePath = value; } }
 
         [DataMember()]
         public Exception Exception { get; set; }
@@ -77,17 +77,17 @@ namespace CysaNor.DTO {
         public int VlDuration { get; set; }
 
         [DataMember()]
-        public string DeRecordServer { get { return deRecordServer; } }
+        public string DeRecordServer { get { return deRecordServer; } private set { deRecordServer = value; } }
 
         [DataMember()]
-        public string DeFtpConnectionString { get { return deFtpConnectionString; } }
+        public string DeFtpConnectionString { get { return deFtpConnectionString; } private set { deFtpConnectionString = value; } }
 
         /// <summary>
         /// Remote path built with forward slashes, e.g. type 4, project 12, call on 2020-01-05,
         /// file a.wav gives "auditoria/000012/2020-01-05/a.wav".
         /// </summary>
         [DataMember()]
-        public string DeRemoteFile { get { return this.DeCallType + @"/" + this.IdProject + @"/" + this.DtCall + @"/" + this.NmFile; } }
+        public string DeRemoteFile { get { return this.DeCallType + @"/" + this.IdProject + @"/" + this.DtCall + @"/" + this.NmFile; } private set { } }
 
         [DataMember()]
         public bool HasCopiedFile { get; set; }
@@ -96,7 +96,7 @@ namespace CysaNor.DTO {
         public bool HasFoundFile { get; set; }
 
         [DataMember()]
-        public bool Result { get { return result; } }
+        public bool Result { get { return result; } private set { result = value; } }
 
         [DataMember()]
         public string NmFile { get; set; }
@@ -105,13 +105,13 @@ namespace CysaNor.DTO {
         /// Zero-padded to six digits, e.g. 12 becomes "000012".
         /// </summary>
         [DataMember()]
-        public string IdProject { get { return idProject.ToString().PadLeft(6, '0'); } }
+        public string IdProject { get { return idProject.ToString().PadLeft(6, '0'); } private set { } }
 
         /// <summary>
         /// Only call type 9 makes playback start away from the beginning.
         /// </summary>
         [DataMember()]
-        public bool MustSetInitialCallNotFromBegining { get { return Convert.ToInt32(idCallType) == 9; } }
+        public bool MustSetInitialCallNotFromBegining { get { return Convert.ToInt32(idCallType) == 9; } private set { } }
 
         /// <summary>
         /// Only type 4 maps to "auditoria"; every other type, listed or not, maps to "atendimento".
@@ -130,6 +130,7 @@ namespace CysaNor.DTO {
                         return "atendimento";
                 }
             }
+            private set { }
         }
 
         /// <summary>

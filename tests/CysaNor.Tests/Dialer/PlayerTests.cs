@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using AxWMPLib;
 using CysaNor.Audio.Forms;
@@ -30,7 +31,8 @@ namespace CysaNor.Tests.Dialer
             public readonly PlayerDTO PlayerDTO;
             private readonly string localDir = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
             private readonly string project;
-            private readonly string name = Guid.NewGuid().ToString("N") + ".wav";
+            /// <summary>The file name starts with the call's date, which also names its folder.</summary>
+            private readonly string name = "2020-01-05-" + Guid.NewGuid().ToString("N") + ".wav";
 
             public Recording(bool pWithGateways, int pIdCallType)
             {
@@ -88,6 +90,18 @@ namespace CysaNor.Tests.Dialer
             }
         }
 
+        /// <summary>The DTO as a WCF service hands it over, through the data contract serializer.</summary>
+        private static PlayerDTO SentOverWcf(PlayerDTO pPlayerDTO)
+        {
+            DataContractSerializer lSerializer = new DataContractSerializer(typeof(PlayerDTO));
+            using (MemoryStream lStream = new MemoryStream())
+            {
+                lSerializer.WriteObject(lStream, pPlayerDTO);
+                lStream.Position = 0;
+                return (PlayerDTO)lSerializer.ReadObject(lStream);
+            }
+        }
+
         private static AxWindowsMediaPlayer PlayerOf(FrmPlayer pForm)
         {
             return DialogAnswerer.Find<AxWindowsMediaPlayer>(pForm, "player");
@@ -106,10 +120,11 @@ namespace CysaNor.Tests.Dialer
             using (FrmPlayer lForm = new FrmPlayer())
             {
                 lRecording.Place("local");
+                PlayerDTO lPlayerDTO = SentOverWcf(lRecording.PlayerDTO);
 
-                lForm.ShowForm(lRecording.PlayerDTO);
+                lForm.ShowForm(lPlayerDTO);
 
-                Assert.False(lRecording.PlayerDTO.HasCopiedFile);
+                Assert.False(lPlayerDTO.HasCopiedFile);
                 Assert.True(lForm.Visible);
                 Assert.Equal(lRecording.PlayerDTO.DeFilePath, PlayerOf(lForm).URL);
                 Assert.Equal(pState, PlayerOf(lForm).playState);
@@ -130,6 +145,7 @@ namespace CysaNor.Tests.Dialer
         {
             using (Recording lRecording = new Recording(pWithGateways, 1))
             using (FrmPlayer lForm = new FrmPlayer())
+            using (new DialogAnswerer())
             {
                 string lContent = lRecording.Place(pWhere);
 
