@@ -91,6 +91,7 @@ namespace CysaNor.DataBind
                         }
                         break;
 
+                    case DbType.Date:
                     case DbType.DateTime:
                         {
                             if (pPropertyObject.GetValue(pCurrentObject, null) == null)
@@ -332,6 +333,8 @@ namespace CysaNor.DataBind
                 case DbType.Double:
                     return NumericUtil.GetValidDouble(propertyValue);
 
+                case DbType.Date:
+                case DbType.Time:
                 case DbType.DateTime:
                     return DateTimeUtil.GetValidDateTime(propertyValue);
 

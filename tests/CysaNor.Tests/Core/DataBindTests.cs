@@ -128,6 +128,13 @@ namespace CysaNor.Tests.Core
                     lPresenter.Show(lBindList, lUser);
                     Assert.Equal("Ana", lForm.GetText("txtNmUser"));
 
+                    // A Date bind shows and reads its text box as a DateTime bind does.
+                    lBindList.GetBindByNmColumn("DT_BIRTH").DbType = DbType.Date;
+                    lPresenter.Show(lBindList, lUser);
+                    Assert.Equal("05/03/1990", lForm.GetText("txtDtBirth"));
+                    lPresenter.Read(lBindList, lRead);
+                    Assert.Equal(new DateTime(1990, 3, 5), lRead.DtBirth);
+
                     DataTable lTable = new DataTable();
                     lTable.Columns.Add("NM_USER", typeof(string));
                     lTable.Columns.Add("DE_PASSWORD", typeof(string));
