@@ -720,8 +720,8 @@ namespace CysaNor.Dialer
             // Only the newest assignment row supplies the SIP server.
             System.Data.DataTable dataTable = ModelProxy.GetFromSQL(criteriaDTO);
 
-            // With the column present but no rows, Rows[0] throws; a missing column gives "".
-            if (dataTable.Columns.Contains("DE_SIP_SERVER"))
+            // With no rows or a missing column the server is "".
+            if (dataTable.Columns.Contains("DE_SIP_SERVER") && dataTable.Rows.Count > 0)
             {
                 SetDialerMessage("GetDeSipServerByIdUserAndIdProject: dataTable.Columns.Contains is true");
                 deSipServer = dataTable.Rows[0]["DE_SIP_SERVER"].ToStringOrEmpty();
