@@ -192,8 +192,8 @@ namespace CysaNor.Entity.Core
         {
             get
             {
-                // Throws NullReferenceException when UserParent is null.
-                return UserParent.IdUser;
+                // Reads 0 when UserParent is null.
+                return UserParent != null ? UserParent.IdUser : 0;
             }
             set
             {
