@@ -150,7 +150,7 @@ namespace CysaNor.Internationalization
             switch (pLang)
             {
                 case "pt-BR":
-                    sNuDDD = pBindNuDDD == null ? "" : pBindNuDDD.VlProperty.ToString();
+                    sNuDDD = pBindNuDDD == null || pBindNuDDD.VlProperty == null ? "" : pBindNuDDD.VlProperty.ToString();
                     if (pNuPhone.Length == 8 && pNuPhone.StartsWith("5") && (sNuDDD == "11" || sNuDDD == "")) 
                         return true; //Movel Exceção
 
