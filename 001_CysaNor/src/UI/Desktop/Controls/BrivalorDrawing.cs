@@ -45,8 +45,7 @@ namespace CysaNor.UI.Desktop.Controls
                 this.graphics.DrawImage(Imagem, rect);
             }
 
-            // With a caption, Font must be set: Font.Name is read, so a null Font throws
-            // NullReferenceException.
+            // With a caption and no Font set, the system default font is used.
             if (Caption != null)
             {
                 Point pt = new Point(0, 0);
@@ -58,8 +57,9 @@ namespace CysaNor.UI.Desktop.Controls
                 {
                     brush = Brushes.Black;
                 }
-                        this.DrawText(this.Caption, this.Font.Name,
-                           this.Font.Size, this.Font.Style, brush, pt);            
+                        var font = this.Font ?? SystemFonts.DefaultFont;
+                        this.DrawText(this.Caption, font.Name,
+                           font.Size, font.Style, brush, pt);            
             }                
 
 
