@@ -662,9 +662,9 @@ namespace CysaNor.UI.Desktop.Controls
         private void cmbUserControl_TextChanged(object sender, EventArgs e)
         {
             // Reads the field rather than the property, so the style is not checked again. The
-            // block runs only when the text changes under ToUpper; otherwise the text is passed on
+            // text is rewritten only when casing or filtering changes it; otherwise it is passed on
             // untouched.
-            if (!restrictToDropDownList && cmbUserControl.Text.ToUpper() != cmbUserControl.Text)
+            if (!restrictToDropDownList)
             {
                 string text = cmbUserControl.Text;
 
@@ -684,8 +684,11 @@ namespace CysaNor.UI.Desktop.Controls
 
                 // Assigning Text moves the caret, so it is put back at the end to keep typing in
                 // order.
-                cmbUserControl.Text = text;
-                cmbUserControl.SelectionStart = cmbUserControl.Text.Length;
+                if (text != cmbUserControl.Text)
+                {
+                    cmbUserControl.Text = text;
+                    cmbUserControl.SelectionStart = cmbUserControl.Text.Length;
+                }
             }
                         
             // Subscribers are notified even when the text was not rewritten.
