@@ -92,11 +92,11 @@ namespace CysaNor.UI.Desktop.Controls
             {
                 return lblUserControl.Width;
             }
-            // Sets the inner label's width only. Because of Fill docking, the next layout of the
-            // wrapper resets it to the wrapper's client width.
+            // Sets the wrapper's width. Because of Fill docking, the next layout sizes the inner
+            // label to the wrapper's client width.
             set
             {
-                lblUserControl.Width = value;
+                base.Width = value;
             }
         }
 
@@ -115,7 +115,7 @@ namespace CysaNor.UI.Desktop.Controls
             }
             set
             {
-                lblUserControl.Height = value;
+                base.Height = value;
             }
         }
 
