@@ -229,7 +229,7 @@ namespace CysaNor.UI.Desktop.Controls
                                 // value, for example true shows as "Sim".
                                 if (dc.ColumnName.IsBoolColumnFromName())
                                 {
-                                    if (Convert.ToBoolean(row[dc.ColumnName]))
+                                    if (!row.IsNull(dc.ColumnName) && Convert.ToBoolean(row[dc.ColumnName]))
                                         lviNew.SubItems.Add("Sim");
                                     else
                                         lviNew.SubItems.Add("Não");
