@@ -111,6 +111,12 @@ namespace CysaNor.Tests.Desktop
                     Assert.Equal("123,45", lMasked.Text);
                     Ui.Raise(lInner, "OnKeyPress", new KeyPressEventArgs('X'));
                     Assert.Equal("123,45", lMasked.Text);
+
+                    // A digit typed over a selection replaces that selection only.
+                    lMasked.Text = "22,22";
+                    lInner.Select(0, 1);
+                    Ui.Raise(lInner, "OnKeyPress", new KeyPressEventArgs('1'));
+                    Assert.Equal("12,22", lMasked.Text);
                 }
             });
         }

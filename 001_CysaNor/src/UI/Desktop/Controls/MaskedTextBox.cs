@@ -561,7 +561,7 @@ namespace CysaNor.UI.Desktop.Controls
 
                     }
                     else
-                        sValue = this.Text.Remove(this.mskUserControl.SelectionStart, this.mskUserControl.SelectionLength);
+                        sValue = sValue.Remove(this.mskUserControl.SelectionStart, this.mskUserControl.SelectionLength);
 
                     this.mskUserControl.Text = UIUtil.FormatCurrency(sValue);
                     this.mskUserControl.SelectionStart = iSelectionStart;
@@ -608,7 +608,7 @@ namespace CysaNor.UI.Desktop.Controls
                         if (this.mskUserControl.SelectionLength == 0)
                             sValue = sValue.Insert(this.mskUserControl.SelectionStart, m_KeyChar.ToString());
                         else
-                            sValue = sValue.Replace(sValue.Substring(this.mskUserControl.SelectionStart, this.mskUserControl.SelectionLength), m_KeyChar.ToString());
+                            sValue = sValue.Remove(this.mskUserControl.SelectionStart, this.mskUserControl.SelectionLength).Insert(this.mskUserControl.SelectionStart, m_KeyChar.ToString());
                     }
                     else
                         return;
