@@ -827,6 +827,7 @@ namespace CysaNor.UI.Desktop.Controls
 
         public UserCustomControlBase()
 		{
+            ChangeColorOnFocus = true;
             
 		}
     }
