@@ -44,10 +44,12 @@ namespace CysaNor.UI.Web.Controls
 		{
 			get 
 			{
+				EnsureChildControls();
 				return cldComposite.AllowNull;
 			}
 			set 
 			{
+				EnsureChildControls();
 				cldComposite.AllowNull = value;
 			}
 		}
@@ -59,10 +61,12 @@ namespace CysaNor.UI.Web.Controls
 		{
 			get 
 			{
+				EnsureChildControls();
 				return lblComposite.Font.Underline;
 			}
 			set 
 			{
+				EnsureChildControls();
 				lblComposite.Font.Underline = value;
 			}
 		}
@@ -112,9 +116,11 @@ namespace CysaNor.UI.Web.Controls
 			set
 			{
 				EnsureChildControls();
-				// Setting null reads value.Value, which throws; only non-null dates may be
-				// assigned.
-				cldComposite.Date = value.Value;
+				// Setting null clears the editor text; a non-null date is assigned to the editor.
+				if (value.HasValue)
+					cldComposite.Date = value.Value;
+				else
+					((ASPxTextEdit)cldComposite).Text = string.Empty;
 			}
 		}
 
@@ -122,6 +128,7 @@ namespace CysaNor.UI.Web.Controls
 		{
 			set
 			{
+				EnsureChildControls();
 				// Any column name containing "HR" switches the editor to time-only input with no
 				// drop-down.
 				containsHR = value.NmColumn.Contains("HR");
