@@ -72,12 +72,13 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
-                // No EnsureChildControls here, so reading or setting this before the children
-                // exist throws.
+                EnsureChildControls();
+
                 return this.lblCompositeDtStart.Font.Underline;
             }
             set
             {
+                EnsureChildControls();
                 this.lblCompositeDtStart.Font.Underline = value;
             }
         }
@@ -93,9 +94,10 @@ namespace CysaNor.UI.Web.Controls
             set
             {
                 // A column name that contains "HR" makes the editors time-only. The check is
-                // case-sensitive and matches anywhere in the name. This setter has no
-                // EnsureChildControls, so the children must already exist, and value must not be
+                // case-sensitive and matches anywhere in the name. The value must not be
                 // null.
+                EnsureChildControls();
+
                 containsHR = value.NmColumn.Contains("HR");
                 isNull = value.IsNullable;
 
@@ -151,8 +153,15 @@ namespace CysaNor.UI.Web.Controls
             {
                 EnsureChildControls();
 
-                // Only the start date is set. The string is not split on ';', so setting the value
-                // read from Text does not round-trip.
+                // "start;finish" sets both dates. A value without ';' sets only the start date.
+                if (value != null && value.IndexOf(';') >= 0)
+                {
+                    string[] values = value.Split(';');
+                    this.cldCompositeDtStart.Text = values[0];
+                    this.cldCompositeDtFinish.Text = values[1];
+                    return;
+                }
+
                 this.cldCompositeDtStart.Text = value;
             }
 
