@@ -19,12 +19,14 @@ namespace CysaNor.UI.Web.Controls
 		[Bindable(true)]
 		[Category("BRIVALOR")]
 		public bool Bold {
-			// Bold and Underline touch lblComposite without EnsureChildControls, so they fail if
-			// used before the child controls exist.
+			// Bold and Underline call EnsureChildControls before touching lblComposite, so they
+			// also work before the child controls exist.
 			get {
+				EnsureChildControls();
 				return this.lblComposite.Font.Bold;
 			} 
 			set {
+				EnsureChildControls();
 				this.lblComposite.Font.Bold = value;
 			} 
 		}
@@ -34,9 +36,11 @@ namespace CysaNor.UI.Web.Controls
 		[Category("BRIVALOR")]		
 		public bool Underline {
 			get {
+				EnsureChildControls();
 				return this.lblComposite.Font.Underline;
 			} 
 			set {
+				EnsureChildControls();
 				this.lblComposite.Font.Underline = value;
 			} 
 		}
