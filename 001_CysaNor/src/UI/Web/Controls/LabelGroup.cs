@@ -38,11 +38,12 @@ namespace CysaNor.UI.Web.Controls
         {
 
                 // Bold and Underline style only the caption label, not the text below it.
+                EnsureChildControls();
                 return lblComposite.Font.Bold;
             }
             set
             {
-
+                EnsureChildControls();
                 lblComposite.Font.Bold = value;
             }
         }
@@ -59,11 +60,12 @@ namespace CysaNor.UI.Web.Controls
             get
         {
 
+                EnsureChildControls();
                 return lblComposite.Font.Underline;
             }
             set
             {
-
+                EnsureChildControls();
                 lblComposite.Font.Underline = value;
             }
         }
