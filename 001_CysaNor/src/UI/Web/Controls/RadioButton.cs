@@ -22,8 +22,7 @@ namespace CysaNor.UI.Web.Controls
   public class RadioButton : CompositeControlBase, IRadioButton
   {
     /// <summary>
-    /// Created in CreateChildControls. Bold and Underline read it without EnsureChildControls, so
-    /// using them before the child controls exist throws.
+    /// Created in CreateChildControls. The properties call EnsureChildControls before using it.
     /// </summary>
     private System.Web.UI.WebControls.RadioButton rdbComposite;
 
@@ -37,10 +36,12 @@ namespace CysaNor.UI.Web.Controls
     {
       get
       {
+        EnsureChildControls();
         return this.rdbComposite.Font.Bold;
       }
       set
       {
+        EnsureChildControls();
         this.rdbComposite.Font.Bold = value;
       }
     }
@@ -55,10 +56,12 @@ namespace CysaNor.UI.Web.Controls
     {
       get
       {
+        EnsureChildControls();
         return this.rdbComposite.Font.Underline;
       }
       set
       {
+        EnsureChildControls();
         this.rdbComposite.Font.Underline = value;
       }
     }
