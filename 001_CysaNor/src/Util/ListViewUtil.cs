@@ -24,7 +24,7 @@ namespace CysaNor.Util {
       pListView.Columns.Clear();
 
       // Verifica o tipo do objeto informado e realiza o bind da forma correta...
-      if (pObj.GetType().Name == "DataTable") {
+      if (pObj is DataTable) {
         this.BindFromDataTable((DataTable)pObj, pListView, pColumnNames);
 
       } else if (((List<Object>)pObj).Count > 0) {
