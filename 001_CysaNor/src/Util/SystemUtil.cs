@@ -114,7 +114,7 @@ namespace CysaNor.Util {
       // Index 0 is the executable path, so it is skipped. Arguments are joined with single spaces,
       // leaving a trailing space.
       for (int i = 1; i < oArgsEnv.Length; i++) {
-        oArgsExec += oArgsEnv[i] + " ";
+        oArgsExec += QuoteArgument(oArgsEnv[i]) + " ";
       }
 
       // Inicia novo processo...
@@ -122,6 +122,29 @@ namespace CysaNor.Util {
 
       // Finaliza as chances desse processo
       TryEndThreadAndProcess();
+    }
+
+    /// <summary>
+    /// Quotes an argument so the new process receives it as a single argument.
+    /// </summary>
+    private static string QuoteArgument(string pArg) {
+      if (pArg.Length > 0 && pArg.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0)
+        return pArg;
+
+      string sResult = "\"";
+      int nBackslashes = 0;
+      foreach (char c in pArg) {
+        if (c == '\\') {
+          nBackslashes++;
+          continue;
+        }
+        if (c == '"')
+          sResult += new string('\\', nBackslashes * 2 + 1) + "\"";
+        else
+          sResult += new string('\\', nBackslashes) + c;
+        nBackslashes = 0;
+      }
+      return sResult + new string('\\', nBackslashes * 2) + "\"";
     }
 
     /// <summary>
