@@ -66,12 +66,12 @@ namespace CysaNor.Util
                             return System.Data.DbType.Boolean;
                         }
                         
-                        // Any positive scale gives Single. For example NUMBER(10,2) gives Single,
+                        // Any positive scale gives Decimal. For example NUMBER(10,2) gives Decimal,
                         // while NUMBER(10,0), or a zero or negative scale, gives Int32 regardless
                         // of precision.
                         if (pDataScale > 0)
                         {
-                            return System.Data.DbType.Single;
+                            return System.Data.DbType.Decimal;
                         }
                         else
                         {
@@ -416,11 +416,9 @@ namespace CysaNor.Util
                     {
                         return "double";
                     }
-                // This method returns "guid" in lowercase and "single" for Single, exactly as
-                // written, so generated text uses these spellings as they stand.
                 case System.Data.DbType.Guid:
                     {
-                        return "guid";
+                        return "Guid";
                     }
                 case System.Data.DbType.Int16:
                     {
@@ -444,7 +442,7 @@ namespace CysaNor.Util
                     }
                 case System.Data.DbType.Single:
                     {
-                        return "single";
+                        return "float";
                     }
                 case System.Data.DbType.String:
                     {
