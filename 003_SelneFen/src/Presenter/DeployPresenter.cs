@@ -135,9 +135,18 @@ namespace SelneFen.Presenter
                     Process[] pname = Process.GetProcessesByName(lDeFile.Name.Replace(".exe", ""));
                     foreach (Process p in pname)
                     {
-                        // MainModule can throw for processes this user cannot inspect, and that
-                        // aborts the whole deployment through the catch below.
-                        if (p.MainModule.FileName == application.DeApplicationPath)
+                        // MainModule can throw for processes this user cannot inspect; those are
+                        // skipped.
+                        string lModuleFileName;
+                        try
+                        {
+                            lModuleFileName = p.MainModule.FileName;
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
+                        if (lModuleFileName == application.DeApplicationPath)
                         {
                             DeployPresenter.SetForegroundWindow(p.MainWindowHandle);
                             deployView.TmrMessageEnabled = true;
@@ -270,9 +279,9 @@ namespace SelneFen.Presenter
                             ie.ToolBar = 0;
                             ie.StatusBar = false;
                             ie.Visible = true;
-                            // The same object is passed for flags, target, post data and headers,
-                            // so the arguments text is given in every one of those slots.
-                            object lFakeValue = application.DeArguments;
+                            // The same empty value is passed for flags, target, post data and
+                            // headers.
+                            object lFakeValue = Type.Missing;
                             application.DeApplicationPath = application.DeApplicationPath.Replace("<@CODE_USER>", codeUser);
                             ie.Navigate(application.DeApplicationPath, ref lFakeValue, ref lFakeValue, ref lFakeValue, ref lFakeValue);
 
