@@ -41,12 +41,12 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
-                // Unlike Bold, this does not call EnsureChildControls, so using it before the
-                // children exist throws on a null label.
+                EnsureChildControls();
                 return lblComposite.Font.Underline;
             }
             set
             {
+                EnsureChildControls();
                 lblComposite.Font.Underline = value;
             }
         }
@@ -181,12 +181,12 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
-                // Also skips EnsureChildControls and needs the dropdown to have been created
-                // already.
+                EnsureChildControls();
                 return cboComposite.SelectedIndex;
             }
             set
             {
+                EnsureChildControls();
                 cboComposite.SelectedIndex = value;
             }
         }

@@ -32,10 +32,12 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 return lblComposite.Font.Bold;
             }
             set
             {
+                EnsureChildControls();
                 lblComposite.Font.Bold = value;
                 chkExtraCheckbox.Font.Bold = value;
             }
@@ -50,10 +52,12 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 return lblComposite.Font.Underline;
             }
             set
             {
+                EnsureChildControls();
                 lblComposite.Font.Underline = value;
                 chkExtraCheckbox.Font.Underline = value;
             }
@@ -316,6 +320,7 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 // With the UseFilter checkbox unchecked, the list counts as unfiltered and "-1" is
                 // returned whatever is selected, so callers can treat "-1" as "no restriction".
                 if (this.checkType == CheckType.UseFilter && !this.chkExtraCheckbox.Checked)
@@ -325,6 +330,7 @@ namespace CysaNor.UI.Web.Controls
             }
             set
             {
+                EnsureChildControls();
                 lstComposite.SelectedValue = value;
             }
         }
@@ -337,10 +343,12 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 return lstComposite.SelectedIndex;
             }
             set
             {
+                EnsureChildControls();
                 lstComposite.SelectedIndex = value;
             }
         }
@@ -353,6 +361,7 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 // Same "-1" sentinel as SelectedValue: an unchecked filter box means no
                 // restriction, not an empty selection.
                 if (this.checkType == CheckType.UseFilter && !this.chkExtraCheckbox.Checked)
@@ -403,6 +412,7 @@ namespace CysaNor.UI.Web.Controls
         {
             get
             {
+                EnsureChildControls();
                 // Returns "-" instead of the texts when the filter box is unchecked, the text
                 // counterpart of the "-1" sentinel.
                 if (this.checkType == CheckType.UseFilter && !this.chkExtraCheckbox.Checked)
