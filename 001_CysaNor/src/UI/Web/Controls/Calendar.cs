@@ -85,13 +85,13 @@ namespace CysaNor.UI.Web.Controls
 				if (checkType == CheckType.UseFilter && !chkExtraCheckbox.Checked)
 					return "-1";
 				else
-					return ((ASPxTextEdit)cldComposite).Text; ;
+					return cldComposite.Text;
 
 			}
 			set 
 			{
 				EnsureChildControls();
-				((ASPxTextEdit)cldComposite).Text = value;
+				cldComposite.Text = value;
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace CysaNor.UI.Web.Controls
 				// Returns null when the filter is off or the editor text is empty, so Date never
 				// reads the editor's value for a blank box.
 				if ((checkType == CheckType.UseFilter && !chkExtraCheckbox.Checked) ||
-					string.IsNullOrEmpty(((ASPxTextEdit)cldComposite).Text)) return null;
+					string.IsNullOrEmpty(cldComposite.Text)) return null;
 				// For an "HR" column only the time part counts; it is moved onto today's date, so
 				// 08:30 entered becomes today at 08:30.
 				if(containsHR)
@@ -120,7 +120,7 @@ namespace CysaNor.UI.Web.Controls
 				if (value.HasValue)
 					cldComposite.Date = value.Value;
 				else
-					((ASPxTextEdit)cldComposite).Text = string.Empty;
+					cldComposite.Text = string.Empty;
 			}
 		}
 
