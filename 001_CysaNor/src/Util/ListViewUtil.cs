@@ -89,7 +89,7 @@ namespace CysaNor.Util {
       {
         // The array is reused for every row. Each row writes all colCount slots, so no stale
         // values remain.
-        string[] rowValue = new string[colCount]; ;
+        string[] rowValue = new string[colCount];
         foreach (DataRow dr in pDt.Rows) {
 
           i = 0;

@@ -90,7 +90,7 @@ namespace CysaNor.UI.Desktop.Forms
                 // The size used here is the one just set, so the offsets centre the form; a
                 // configured size larger than the screen gives a negative offset and a partly
                 // off-screen position.
-                int iHeightMachine = Screen.PrimaryScreen.Bounds.Height; ;
+                int iHeightMachine = Screen.PrimaryScreen.Bounds.Height;
                 int iPosX = iWidthMachine - this.Width;
                 int iPosY = iHeightMachine - this.Height;
                 this.Location = new Point(iPosX / 2, iPosY / 2);
