@@ -6,7 +6,7 @@ using Xunit;
 namespace CysaNor.Tests.Core
 {
     /// <summary>
-    /// Job 1: text encrypted and decrypted with the RSA helper.
+    /// Text encrypted and decrypted with the RSA helper.
     /// </summary>
     public class CryptoTests
     {

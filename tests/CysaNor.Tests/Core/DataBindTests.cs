@@ -16,7 +16,7 @@ using ComboBox = CysaNor.UI.Desktop.Controls.ComboBox;
 namespace CysaNor.Tests.Core
 {
     /// <summary>
-    /// Job 3: a presenter binds a user and a data row to the project's desktop controls and back.
+    /// A presenter binds a user and a data row to the project's desktop controls and back.
     /// </summary>
     public class DataBindTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace CysaNor.Tests.Core
 {
     /// <summary>
-    /// Job 2: a menu with its query, report, action, editor, relation and layouts written to XML,
+    /// A menu with its query, report, action, editor, relation and layouts written to XML,
     /// read back with the parents re-linked, and listed for import.
     /// </summary>
     public class MenuExportTests

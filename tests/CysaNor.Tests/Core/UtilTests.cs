@@ -17,7 +17,7 @@ using Xunit;
 namespace CysaNor.Tests.Core
 {
     /// <summary>
-    /// Job 5: conversions, serialization and cloning, reflection, data tables, culture formats and
+    /// Conversions, serialization and cloning, reflection, data tables, culture formats and
     /// files; then the edge cases of the conversions, date differences and formats.
     /// </summary>
     public class UtilTests

@@ -18,7 +18,7 @@ using V = CysaNor.Entity.Core.IdValidatorType;
 namespace CysaNor.Tests.Core
 {
     /// <summary>
-    /// Job 4: input checked by its bind list through the presenters, the result naming each
+    /// Input checked by its bind list through the presenters, the result naming each
     /// failing control; then the rules one by one.
     /// </summary>
     public class ValidationTests
