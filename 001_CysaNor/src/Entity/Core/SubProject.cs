@@ -37,4 +37,20 @@ namespace CysaNor.Entity.Core
         public const string IS_ACTIVE = "IS_ACTIVE";
         public const string SubProjectIsActive = "SubProject.IsActive";
     }
+
+    [System.Serializable]
+    public class SubProject : EntityBase {
+        public SubProject() {
+            ;
+        }
+
+        public SubProject( int pIdSubProject ) {
+            IdSubProject = pIdSubProject;
+        }
+
+        public virtual int IdSubProject { get; set; }
+        public virtual string DeSubProject { get; set; }
+        public virtual bool IsActive { get; set; }
+        public virtual SubProjectAttributeValueList SubProjectAttributeValueList { get; set; }
+    }
 }
