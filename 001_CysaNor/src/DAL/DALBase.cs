@@ -56,7 +56,7 @@ namespace CysaNor.DAL
         }
         protected System.Data.IDbConnection Connection
         {
-            get { return this.sessionFactory.OpenSession().Connection; }
+            get { return ((NHibernate.Engine.ISessionFactoryImplementor)this.sessionFactory).ConnectionProvider.GetConnection(); }
         }
 
         #endregion
@@ -148,6 +148,7 @@ namespace CysaNor.DAL
         /// </summary>
         public virtual ReturnDTO PersistWithHandleException(EntityBase pEntity)
         {
+            this.returnSharedDTO = new ReturnDTO();
             try
             {
                 this.Persist(pEntity);
@@ -202,7 +203,7 @@ namespace CysaNor.DAL
         {
             using (ISession session = sessionFactory.OpenSession())
             {
-                object rObject = session.Load(pType, pId);
+                object rObject = session.Get(pType, pId);
 
                 return rObject;
             }
@@ -212,7 +213,7 @@ namespace CysaNor.DAL
         {
             using (ISession session = sessionFactory.OpenSession())
             {
-                object rObject = GetObjectById(pType, pId);
+                object rObject = session.Get(pType, pId);
 
                 if (pMustRefresh)
                     session.Refresh(rObject);

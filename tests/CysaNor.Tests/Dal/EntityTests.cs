@@ -1,8 +1,14 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Reflection;
 using CysaNor.DAL;
 using CysaNor.Entity;
 using CysaNor.Entity.Core;
+using CysaNor.Util;
+using NHibernate;
 using Xunit;
 
 namespace CysaNor.Tests.Dal
@@ -81,7 +87,48 @@ namespace CysaNor.Tests.Dal
         {
             GenericDAL lDal = new GenericDAL(DalDatabase.SessionFactory);
             Assert.Throws<System.Exception>(() => lDal.Persist(new Application { NmApplication = "never stored" }));
-            Assert.NotNull(lDal.PersistWithHandleException(new Application { NmApplication = "never stored" }).Exception);
+            Application lStored = new Application { NmApplication = DalDatabase.GetUniqueName("APP"), PersistenceOperationType = PersistenceOperationType.Insert };
+            Assert.Same(lStored, lDal.PersistWithHandleException(lStored).Object);
+            // A failure after a success on the same DAL reports only the failure.
+            ReturnDTO lFailed = lDal.PersistWithHandleException(new Application { NmApplication = "never stored" });
+            Assert.NotNull(lFailed.Exception);
+            Assert.Null(lFailed.Object);
+            lStored.PersistenceOperationType = PersistenceOperationType.Delete;
+            Assert.True(lDal.PersistWithHandleException(lStored).Result);
+        }
+
+        [Fact]
+        public void ByIdReadsServeLazyMappingsAndAConnectionLeavesNoSessionOpen()
+        {
+            // Application mapped lazy, as entities with virtual members may be.
+            NHibernate.Cfg.Configuration lConfiguration = new NHibernate.Cfg.Configuration();
+            lConfiguration.SetProperty("dialect", "NHibernate.Dialect.MySQLDialect");
+            lConfiguration.SetProperty("connection.driver_class", "NHibernate.Driver.MySqlDataDriver");
+            lConfiguration.SetProperty("connection.connection_string", "Server=" + ConfigurationManager.AppSettings["DalMySqlServer"] + "; Database=" + ConfigurationManager.AppSettings["DalMySqlDatabase"] +
+                                                                       "; User Id=" + ConfigurationManager.AppSettings["DalMySqlUser"] + "; Password=" + ConfigurationManager.AppSettings["DalMySqlPassword"]);
+            using (StreamReader lMapping = new StreamReader(typeof(Application).Assembly.GetManifestResourceStream("CysaNor.DAL.Mapping.Application.hbm.xml")))
+            {
+                lConfiguration.AddXmlString(lMapping.ReadToEnd().Replace("lazy=\"false\"", "lazy=\"true\""));
+            }
+            using (ISessionFactory lFactory = lConfiguration.BuildSessionFactory())
+            {
+                lFactory.Statistics.IsStatisticsEnabled = true;
+                GenericDAL lDal = new GenericDAL(lFactory);
+                string lNmApplication = DalDatabase.GetUniqueName("APP");
+                Application lApplication = new Application { NmApplication = lNmApplication, PersistenceOperationType = PersistenceOperationType.Insert };
+                lDal.Persist(lApplication);
+
+                Assert.Equal(lNmApplication, ((Application)lDal.GetObjectById(typeof(Application), lApplication.IdApplication)).NmApplication);
+                Assert.Equal(lNmApplication, ((Application)lDal.GetObjectById(typeof(Application), lApplication.IdApplication, true)).NmApplication);
+                using (IDbConnection lConnection = (IDbConnection)typeof(DALBase).GetProperty("Connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lDal))
+                {
+                    Assert.Equal(ConnectionState.Open, lConnection.State);
+                }
+                Assert.Equal(lFactory.Statistics.SessionOpenCount, lFactory.Statistics.SessionCloseCount);
+
+                lApplication.PersistenceOperationType = PersistenceOperationType.Delete;
+                lDal.Persist(lApplication);
+            }
         }
     }
 }
