@@ -69,13 +69,14 @@ namespace CysaNor.DAL
             string valueStartString = String.Empty;
             string valueFinishString = String.Empty;
             string valueString = String.Empty;
+            SqlOperator sqlOperator = SqlOperator;
 
             foreach (QueryDTO queryDTO in this)
             {
                 if (!queryDTO.OnlyAddParentheses)
                 {
                     //adiciona o operador
-                    whereClause.AppendLine(" " + SqlOperator + " ");
+                    whereClause.AppendLine(" " + sqlOperator + " ");
                 }
 
 
@@ -83,7 +84,6 @@ namespace CysaNor.DAL
                 if (queryDTO.ParenthesesType == ParenthesesType.Start)
                 {
                     whereClause.AppendLine(" ( ");
-                    queryDTO.ParenthesesType = ParenthesesType.None;
                 }
 
                 if (!queryDTO.OnlyAddParentheses)
@@ -218,6 +218,8 @@ namespace CysaNor.DAL
 
                             break;
                         case QueryType.BetweenFields:
+                            valueStartString = queryDTO.FieldStart;
+                            valueFinishString = queryDTO.FieldFinish;
 
                             if (queryDTO.DbType == System.Data.DbType.String)
                             {
@@ -232,8 +234,8 @@ namespace CysaNor.DAL
                             }
                             else if ( queryDTO.DbType == System.Data.DbType.Time )
                             {
-                                queryDTO.FieldStart = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldStart);
-                                queryDTO.FieldFinish = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldFinish);                                 
+                                valueStartString = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldStart);
+                                valueFinishString = this.DataProvider.GetFieldFormattedAsString(queryDTO.FieldFinish);                                 
                                 valueString = Convert.ToString(queryDTO.Value, CultureInfo.InvariantCulture);
                             }
                             else 
@@ -242,7 +244,7 @@ namespace CysaNor.DAL
                                 valueString = valueString.Replace(",", ".");
                             }
 
-                            whereClause.AppendLine(valueString + " BETWEEN " + queryDTO.FieldStart + " AND " + queryDTO.FieldFinish);
+                            whereClause.AppendLine(valueString + " BETWEEN " + valueStartString + " AND " + valueFinishString);
 
                             break;
                         case QueryType.NotEqual:
@@ -272,11 +274,11 @@ namespace CysaNor.DAL
                     //set do operador
                     if (queryDTO.SqlOperator == SqlOperator.Or)
                     {
-                        SqlOperator = SqlOperator.Or;
+                        sqlOperator = SqlOperator.Or;
                     }
                     else
                     {
-                        SqlOperator = SqlOperator.And;
+                        sqlOperator = SqlOperator.And;
                     }
                 }//!queryDTO.OnlyAddParentheses)
 
@@ -284,7 +286,6 @@ namespace CysaNor.DAL
                 if (queryDTO.ParenthesesType == ParenthesesType.End)
                 {
                     whereClause.AppendLine(" ) ");
-                    queryDTO.ParenthesesType = ParenthesesType.None;
                 }
 
             }

@@ -34,13 +34,15 @@ namespace CysaNor.Tests.Dal
         {
             QueryDTOList lList = new QueryDTOList { DataProvider = (IDataProvider)Activator.CreateInstance(pProviderType), SqlOperator = SqlOperator.Where };
             lList.Add(new QueryDTO("NM_X", "O'Neil", DbType.String));
-            lList.Add(new QueryDTO("DT_X", new DateTime(2024, 3, 5, 14, 7, 9), new DateTime(2024, 3, 5, 14, 7, 9), QueryType.BetweenValues) { DbType = DbType.DateTime, SqlOperator = SqlOperator.Or });
-            lList.Add(new QueryDTO((object)"'14:00:00'", "HR_START", "HR_FINISH", QueryType.BetweenFields) { DbType = DbType.Time });
+            lList.Add(new QueryDTO("DT_X", new DateTime(2024, 3, 5, 14, 7, 9), new DateTime(2024, 3, 5, 14, 7, 9), QueryType.BetweenValues) { DbType = DbType.DateTime, SqlOperator = SqlOperator.Or, ParenthesesType = ParenthesesType.Start });
+            lList.Add(new QueryDTO((object)"'14:00:00'", "HR_START", "HR_FINISH", QueryType.BetweenFields) { DbType = DbType.Time, ParenthesesType = ParenthesesType.End });
             lList.Add(new QueryDTO("ID_X", "(1,2)", QueryType.NotIn));
 
-            Assert.Equal(Flat("Where NM_X = 'O''Neil' And DT_X BETWEEN " + pDateText + " AND " + pDateText +
-                              " Or '14:00:00' BETWEEN " + pTimeFieldText + " AND " + pTimeFieldText.Replace("HR_START", "HR_FINISH") + " And ID_X NOT IN (1,2)"),
-                         Flat(lList.GetSQLFilter()));
+            string lExpected = Flat("Where NM_X = 'O''Neil' And ( DT_X BETWEEN " + pDateText + " AND " + pDateText +
+                                    " Or '14:00:00' BETWEEN " + pTimeFieldText + " AND " + pTimeFieldText.Replace("HR_START", "HR_FINISH") + " ) And ID_X NOT IN (1,2)");
+            Assert.Equal(lExpected, Flat(lList.GetSQLFilter()));
+            // A second build of the same list gives the same text.
+            Assert.Equal(lExpected, Flat(lList.GetSQLFilter()));
         }
 
         [Fact]
