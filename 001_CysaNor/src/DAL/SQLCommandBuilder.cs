@@ -446,10 +446,13 @@ namespace CysaNor.DAL
                 foreach (Bind bind in pBindList)
                 {
                         if (bind.VlProperty != null && bind.VlProperty.ToString() != "" &&
-                            bind.VlProperty.ToString() != "-1" && bind.DbType != DbType.Boolean)
+                            bind.VlProperty.ToString() != "-1" && bind.VlProperty.ToString() != "-1;-1" && bind.DbType != DbType.Boolean)
                         {
                             if (bind.DeControlType != null && bind.DeControlType.Contains("CalendarGroup"))
                             {
+                                columnNameValueComplementCommandWhere.AppendLine(columnValueComplementCommandWhere);
+                                columnNameValueComplementCommandWhere.AppendLine(bind.NmColumn.Split(new char[] { ';' })[0] + " >= " + this.dataprovider.DePrefixParameter + bind.NmColumn.Split(new char[] { ';' })[0] +
+                                    " and " + bind.NmColumn.Split(new char[] { ';' })[1] + " <= " + this.dataprovider.DePrefixParameter + bind.NmColumn.Split(new char[] { ';' })[1]);
                                 parameter = cmd.CreateParameter();
                                 parameter.ParameterName = this.dataprovider.DePrefixParameter + bind.NmColumn.Split(new char[] { ';' })[0];
                                 parameter.DbType = DbType.DateTime;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using CysaNor.DAL;
 using CysaNor.Entity.Core;
 using Xunit;
@@ -101,6 +102,24 @@ namespace CysaNor.Tests.Dal
             // A text command on the same builder after the procedure.
             lBuilder.CreateDeleteCommand(lId.ToString(), "APPLICATION", "ID_APPLICATION");
             Assert.Equal(0, lBuilder.CreateSelectCommand(lFilter, "APPLICATION", null).Tables[0].Rows.Count);
+
+            // A date range keeps the rows between its start and finish columns; switched off ("-1;-1") it keeps all.
+            string lNmTable = DalDatabase.GetUniqueName("RANGE");
+            lBuilder.ExecuteNonQuery("CREATE TABLE " + lNmTable + " (NM VARCHAR(10), DT_START DATETIME, DT_FINISH DATETIME)");
+            try
+            {
+                lBuilder.ExecuteNonQuery("INSERT INTO " + lNmTable + " VALUES ('a-in', '2024-03-05 08:00:00', '2024-03-05 09:00:00'), ('a-out', '2024-04-05 08:00:00', '2024-04-05 09:00:00')");
+                BindList lRange = new BindList();
+                lRange.Add(new Bind("DT_START;DT_FINISH", "2024-03-01 00:00:00;2024-03-31 23:59:59", DbType.DateTime) { DeControlType = "CalendarGroup" });
+                lRange.AddBindWithValue("NM", "a-", DbType.String);
+                Assert.Equal(new object[] { "a-in" }, lBuilder.CreateSelectCommand(lRange, lNmTable, "NM").Tables[0].Rows.Cast<DataRow>().Select(r => r["NM"]));
+                lRange[0].VlProperty = "-1;-1";
+                Assert.Equal(2, lBuilder.CreateSelectCommand(lRange, lNmTable, "NM").Tables[0].Rows.Count);
+            }
+            finally
+            {
+                lBuilder.ExecuteNonQuery("DROP TABLE " + lNmTable);
+            }
         }
 
         [Fact]
