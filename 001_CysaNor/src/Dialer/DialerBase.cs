@@ -18,7 +18,7 @@ namespace CysaNor.Dialer
         protected bool isPaused = false;
         protected DialerDTO dialerDTO;
         /// <summary>
-        /// Set by both redial pause starts; FinishPauseRedial in this class never clears it.
+        /// Set by both redial pause starts and cleared by their finishes.
         /// </summary>
         protected bool isPausedByRedial = false;
         protected AttendGroupQueueList attendGroupQueueListCurrentFromDataBase;
@@ -485,6 +485,7 @@ namespace CysaNor.Dialer
 
         public virtual void FinishPauseRedialToPreview()
         {
+            this.isPausedByRedial = false;
             SetDialerMessage("FinishPauseRedialToPreview");
         }
 
@@ -502,6 +503,7 @@ namespace CysaNor.Dialer
 
         public virtual void FinishPauseRedial()
         {
+            this.isPausedByRedial = false;
             SetDialerMessage("FinishPauseRedial");
         }
 

@@ -117,6 +117,9 @@ namespace CysaNor.Tests.Dialer
                     Assert.Equal(new object[] { "P02", "Banheiro", 2, 32 }, new object[] { lDialer.CodePauseIntegration, lDialer.NmPause, lDialer.IdPause, lDialer.IdStatusCRM });
                     lDialer.FinishPause();
                     Assert.False(lDialer.IsPaused);
+                    lDialer.StartPauseRedial();
+                    lDialer.FinishPauseRedial();
+                    Assert.False(lDialer.IsPausedByRedial);
 
                     // The agent state comes from the polled dialer state, shown by its name.
                     DialerData.SetDialerState("2");
