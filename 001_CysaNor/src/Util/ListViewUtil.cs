@@ -153,8 +153,7 @@ namespace CysaNor.Util {
         foreach (var item in pList) {
           i = 0;
           foreach (PropertyInfo propertiesInfo in item.GetType().GetProperties()) {
-            // Every property value must be non-null, because ToString is called on it.
-            rowValue[i] = propertiesInfo.GetValue(item, null).ToString();
+            rowValue[i] = Convert.ToString(propertiesInfo.GetValue(item, null));
             i++;
           }
 

@@ -221,6 +221,11 @@ namespace CysaNor.Tests.Desktop
                 Assert.Equal("(9)", lView.SelectedValues);
                 Assert.True(lChanged > 0);
             }
+
+            // ListViewUtil fills from a list of objects, an unset property as an empty cell.
+            System.Windows.Forms.ListView lPlain = new System.Windows.Forms.ListView();
+            new CysaNor.Util.ListViewUtil().DataBind(new System.Collections.Generic.List<object> { new { Code = "1", Name = (string)null } }, lPlain, null);
+            Assert.Equal(new[] { "1", "" }, lPlain.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
         }
 
         [Fact]
