@@ -159,16 +159,20 @@ namespace CysaNor.Net
                 to = "support@crmvendor.example";
             }
 
-            MailMessage msg = new MailMessage(from, to, pSubject, pBody);
-            Attachment data;
-            foreach (string item in pAttachmentList)
+            // Mono's MailMessage.Dispose leaves the attachments open; disposing them closes their files.
+            using (MailMessage msg = new MailMessage(from, to, pSubject, pBody))
+            using (msg.Attachments)
             {
-                // Each entry is a file path, opened from disk when the attachment is created.
-                data = new Attachment(item);
-                msg.Attachments.Add(data);
-            }
+                Attachment data;
+                foreach (string item in pAttachmentList)
+                {
+                    // Each entry is a file path, opened from disk when the attachment is created.
+                    data = new Attachment(item);
+                    msg.Attachments.Add(data);
+                }
 
-            smtpClient.Send(msg);
+                smtpClient.Send(msg);
+            }
         }
     }
 }

@@ -45,6 +45,8 @@ namespace CysaNor.Tests.Net
                     lRunner.SendToList(new[] { "a@example.org", "b@example.org" }, token + " list", "list body");
                     lRunner.SendAttachment("c@example.org", token + " customer", "customer body", lAttachment, SmtpClientType.Customer);
                     lRunner.SendAttachment("d@example.org", token + " support", "support body", lAttachment, SmtpClientType.Support);
+                    // The sent attachment's file is closed again: nothing keeps it locked.
+                    File.Open(lAttachment, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                     lRunner.SendToClient(token + " client", "client body");
                     lRunner.SendToDefault(token + " default", "default body");
                 }
